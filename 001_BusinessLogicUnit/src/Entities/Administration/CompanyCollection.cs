@@ -1,0 +1,8 @@
+namespace BusinessLogicUnit.Entities.Administration
+{
+    public class CompanyCollection : BusinessLogicUnit.XMLSerializerStreamCollection<CompanyCollection, Company>
+    {
+        public CompanyCollection()
+        { }
+    }
+}
