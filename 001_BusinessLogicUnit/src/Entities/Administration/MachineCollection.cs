@@ -223,4 +223,13 @@ namespace BusinessLogicUnit.Entities.Administration
 
         #endregion
     }
+
+    /// <summary>
+    /// An XML-serializable list of Machine records. Its behaviour comes from the generic base.
+    /// </summary>
+    public class MachineCollection : XMLSerializerStreamCollection<MachineCollection, Machine>
+    {
+        public MachineCollection()
+        { }
+    }
 }
