@@ -62,8 +62,8 @@ namespace BusinessLogicUnit
             byte[] original_file = FileToByteArray(path);
 
 
-            // This is a fraction, and it counts sections rather than bytes. For example, 0.05 of
-            // 10,000 bytes with word_Size 4 picks 500 sections, which covers 2,000 bytes.
+            // A count of bytes. For example, 0.05 of 10,000 bytes with word_Size 4 picks 125
+            // sections, which cover 500 bytes.
             int number_Of_Bytes_To_Change = Convert.ToInt32(original_file.Length * percent_To_Split_Out);
             int file_byte_length = original_file.Length;
 
@@ -84,9 +84,8 @@ namespace BusinessLogicUnit
                     int randomValue = r.Next(Math.Max(1, file_byte_length - word_Size + 1));
                     // X is the first byte and Y is one past the last byte.
                     Point point = new Point(randomValue, randomValue + word_Size);
-                    // A start that falls inside an earlier section is retried. The loop only ends
-                    // once enough sections are accepted, so the requested count must fit in the
-                    // file.
+                    // A start that falls inside an earlier section is retried. The loop ends once
+                    // the accepted sections cover the requested number of bytes.
                     if (WithinRange(points, point) == false)
                     {
                         points.Add(point);
@@ -105,7 +104,7 @@ namespace BusinessLogicUnit
                     }
 
                 }
-                while (points.Count < number_Of_Bytes_To_Change);
+                while (points.Count * word_Size < number_Of_Bytes_To_Change);
 
                 // Overwriting waits until every section is chosen, so overlapping sections still
                 // saved original bytes, not filler.

@@ -45,9 +45,9 @@ namespace BusinessLogicUnit
 
             Data hashedData = new Data(data);
             Data hashedSalt = new Data(salt_Value);
-            hasher.Calculate(hashedData, hashedSalt);
+            hashedData = hasher.Calculate(hashedData, hashedSalt);
 
-            // The result is read back from hashedData after Calculate has run on it with the salt.
+            // The result is the salted hash that Calculate returns, as hex.
             value = hashedData.ToHex();
 
             return value;

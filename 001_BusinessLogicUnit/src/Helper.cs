@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Security.Cryptography;
 using System.Runtime.CompilerServices;
 
@@ -30,14 +31,13 @@ namespace BusinessLogicUnit
 
         public static bool ContainsSQLStatements(string value)
         {
-            // A match anywhere counts, including inside words such as "somewhere". A null value
-            // throws here.
+            // Only whole words count, so "somewhere" is not a match. A null value throws here.
             string originValue = value.ToLowerInvariant();
             value = originValue;
 
             foreach (string command in SQL_COMMANDS)
             {
-                value = value.Replace(command.ToLowerInvariant(), "");
+                value = Regex.Replace(value, "\\b" + command.ToLowerInvariant() + "\\b", "");
             }
 
             if (value != originValue)
