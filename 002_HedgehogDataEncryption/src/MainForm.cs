@@ -186,7 +186,7 @@ namespace HedgehogDataEncryption
 
                 _user = optionsForm.LoginInformation;
 
-                if (Enumerations.ConvertToSelectionType(_user.FileSelectionType) == Enumerations.SelectionType.AllFiles)
+                if (Enumerations.ConvertToSelectionType(_user.FileSelectionType) == Enumerations.SelectionType.EntireDrive)
                 {
                     fileExplorer1.FileFolderAdditionDisable();
 
@@ -195,7 +195,7 @@ namespace HedgehogDataEncryption
                         _user.EncryptedFilesInformation = GetAllFilesOnDrive(_logicalDrive);
                     }
                 }
-                else if (Enumerations.ConvertToSelectionType(_user.FileSelectionType) == Enumerations.SelectionType.FileTypes)
+                else if (Enumerations.ConvertToSelectionType(_user.FileSelectionType) == Enumerations.SelectionType.FileType)
                 {
                     fileExplorer1.FileFolderAdditionDisable();
 
@@ -275,11 +275,11 @@ namespace HedgehogDataEncryption
             arguments.Password = _user.Password;
             arguments.LogicalDrive = _logicalDrive;
 
-            if (_user.FileSelectionType == Enumerations.SelectionType.AllFiles.ToString() && _logicalDrive != string.Empty)
+            if (_user.FileSelectionType == Enumerations.SelectionType.EntireDrive.ToString() && _logicalDrive != string.Empty)
             {
                 _user.EncryptedFilesInformation = GetAllFilesOnDrive(_logicalDrive);
             }
-            else if (_user.FileSelectionType == Enumerations.SelectionType.FileTypes.ToString() && _logicalDrive != string.Empty)
+            else if (_user.FileSelectionType == Enumerations.SelectionType.FileType.ToString() && _logicalDrive != string.Empty)
             {
                 _user.EncryptedFilesInformation = GetFilesOnDrive(_logicalDrive, _user.FileTypes);
             }
@@ -335,7 +335,7 @@ namespace HedgehogDataEncryption
             _logicalDrive = volume.LogicalDrive;
             LoginInformationLoad();
 
-            if (!IsInMachineHistory() && _newDevice != null && _user.IsLockedToKnownMachines == "true")
+            if (!IsInMachineHistory() && _newDevice != null && _user.IsLockedToKnownMachines.ToLowerInvariant() == "true")
             {
                 _newDevice.Eject(true);
             }
@@ -346,8 +346,8 @@ namespace HedgehogDataEncryption
             UpdateEncryptionEstimate();
             ManageEncryptButtons();
 
-            if (_user.FileSelectionType == Enumerations.SelectionType.AllFiles.ToString() ||
-                _user.FileSelectionType == Enumerations.SelectionType.FileTypes.ToString())
+            if (_user.FileSelectionType == Enumerations.SelectionType.EntireDrive.ToString() ||
+                _user.FileSelectionType == Enumerations.SelectionType.FileType.ToString())
             {
                 fileExplorer1.FileFolderAdditionDisable();
             }
@@ -545,8 +545,8 @@ namespace HedgehogDataEncryption
         private void cmsFolderOptions_Opening(object sender, CancelEventArgs e)
         {
             if (_user.IsEncrypted ||
-                _user.FileSelectionType == Enumerations.SelectionType.AllFiles.ToString() ||
-                _user.FileSelectionType == Enumerations.SelectionType.FileTypes.ToString())
+                _user.FileSelectionType == Enumerations.SelectionType.EntireDrive.ToString() ||
+                _user.FileSelectionType == Enumerations.SelectionType.FileType.ToString())
             {
                 fileExplorer1.FileFolderAdditionDisable();
                 return;
@@ -558,8 +558,8 @@ namespace HedgehogDataEncryption
         private void cmsFileOptions_Opening(object sender, CancelEventArgs e)
         {
             if (_user.IsEncrypted ||
-                _user.FileSelectionType == Enumerations.SelectionType.AllFiles.ToString() ||
-                _user.FileSelectionType == Enumerations.SelectionType.FileTypes.ToString())
+                _user.FileSelectionType == Enumerations.SelectionType.EntireDrive.ToString() ||
+                _user.FileSelectionType == Enumerations.SelectionType.FileType.ToString())
             {
                 fileExplorer1.FileFolderAdditionDisable();
                 return;

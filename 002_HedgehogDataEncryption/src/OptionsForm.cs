@@ -70,19 +70,19 @@ namespace HedgehogDataEncryption
                 this.LoginInformation.DecryptEncryptOnConnection = chbxDecryptOnConnection.Checked;
                 this.LoginInformation.SetIsLockedToKnownMachines(chbxLockToKnownMachines.Checked);
 
-                // Anything other than Manual or All is saved as UserDefined, so the order of these
-                // tests matters.
+                // Anything other than ManualSelection or EntireDrive is saved as FileType, so the
+                // order of these tests matters.
                 if (rbtnManualSelection.Checked == true)
                 {
-                    this.LoginInformation.FileSelectionType = SelectionType.Manual.ToString();
+                    this.LoginInformation.FileSelectionType = SelectionType.ManualSelection.ToString();
                 }
                 else if (rbtnEncryptAllFiles.Checked == true)
                 {
-                    this.LoginInformation.FileSelectionType = SelectionType.All.ToString();
+                    this.LoginInformation.FileSelectionType = SelectionType.EntireDrive.ToString();
                 }
                 else
                 {
-                    this.LoginInformation.FileSelectionType = SelectionType.UserDefined.ToString();
+                    this.LoginInformation.FileSelectionType = SelectionType.FileType.ToString();
                 }
 
             }
@@ -94,27 +94,27 @@ namespace HedgehogDataEncryption
 
             InitialFileTypesCheckBoxes();
 
-            // An unrecognised stored value falls through to the last branch and is treated as All.
-            if (Enumerations.ConvertToSelectionType(LoginInformation.FileSelectionType) == SelectionType.All)
+            // An unrecognised stored value falls through to the last branch and is treated as EntireDrive.
+            if (Enumerations.ConvertToSelectionType(LoginInformation.FileSelectionType) == SelectionType.EntireDrive)
             {
                 rbtnEncryptAllFiles.Checked = true;
-                this.OriginalFileSelectionType = BusinessLogicUnit.Enumerations.SelectionType.All;
+                this.OriginalFileSelectionType = BusinessLogicUnit.Enumerations.SelectionType.EntireDrive;
 
             }
-            else if (Enumerations.ConvertToSelectionType(LoginInformation.FileSelectionType) == SelectionType.UserDefined)
+            else if (Enumerations.ConvertToSelectionType(LoginInformation.FileSelectionType) == SelectionType.FileType)
             {
                 rbtnByFileTypes.Checked = true;
-                this.OriginalFileSelectionType = BusinessLogicUnit.Enumerations.SelectionType.UserDefined;
+                this.OriginalFileSelectionType = BusinessLogicUnit.Enumerations.SelectionType.FileType;
             }
-            else if (Enumerations.ConvertToSelectionType(LoginInformation.FileSelectionType) == SelectionType.Manual)
+            else if (Enumerations.ConvertToSelectionType(LoginInformation.FileSelectionType) == SelectionType.ManualSelection)
             {
                 rbtnManualSelection.Checked = true;
-                this.OriginalFileSelectionType = BusinessLogicUnit.Enumerations.SelectionType.Manual;
+                this.OriginalFileSelectionType = BusinessLogicUnit.Enumerations.SelectionType.ManualSelection;
             }
             else
             {
                 rbtnEncryptAllFiles.Checked = true;
-                this.OriginalFileSelectionType = BusinessLogicUnit.Enumerations.SelectionType.All;
+                this.OriginalFileSelectionType = BusinessLogicUnit.Enumerations.SelectionType.EntireDrive;
             }
 
             // Runs after the radio is set, so the enabled state matches the loaded choice and the
@@ -192,7 +192,7 @@ namespace HedgehogDataEncryption
             }
 
             UpdateFileSelectionGUI();
-            UpdateSelectionChangeState(BusinessLogicUnit.Enumerations.SelectionType.UserDefined);
+            UpdateSelectionChangeState(BusinessLogicUnit.Enumerations.SelectionType.FileType);
 
         }
         private void rbtnManualSelection_CheckedChanged(object sender, EventArgs e)
@@ -203,7 +203,7 @@ namespace HedgehogDataEncryption
             }
 
             UpdateFileSelectionGUI();
-            UpdateSelectionChangeState(BusinessLogicUnit.Enumerations.SelectionType.Manual);
+            UpdateSelectionChangeState(BusinessLogicUnit.Enumerations.SelectionType.ManualSelection);
 
 
 
@@ -216,7 +216,7 @@ namespace HedgehogDataEncryption
             }
 
             UpdateFileSelectionGUI();
-            UpdateSelectionChangeState(BusinessLogicUnit.Enumerations.SelectionType.All);
+            UpdateSelectionChangeState(BusinessLogicUnit.Enumerations.SelectionType.EntireDrive);
 
 
         }
