@@ -1,0 +1,274 @@
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Xunit;
+
+namespace HedgehogDataEncryption.Tests
+{
+    /// <summary>
+    /// The tests that drive the program's forms run one at a time: they share the X display, the
+    /// media folder and the working directory.
+    /// </summary>
+    [CollectionDefinition("Program")]
+    public class ProgramCollection
+    {
+    }
+
+    /// <summary>
+    /// The one thread that runs forms in the tests. Mono's WindowsFormsSynchronizationContext posts
+    /// to the first thread that made a form, so a BackgroundWorker started on any other UI thread
+    /// never completes.
+    /// </summary>
+    public static class UiThread
+    {
+        private static readonly BlockingCollection<Action> _work = new BlockingCollection<Action>();
+
+        static UiThread()
+        {
+            Thread thread = new Thread(() =>
+            {
+                foreach (Action action in _work.GetConsumingEnumerable())
+                {
+                    action();
+                }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        public static Task Start(Action action)
+        {
+            TaskCompletionSource<bool> done = new TaskCompletionSource<bool>();
+            _work.Add(() =>
+            {
+                try
+                {
+                    action();
+                    done.SetResult(true);
+                }
+                catch (Exception exception)
+                {
+                    done.SetException(exception);
+                }
+            });
+            return done.Task;
+        }
+    }
+
+    /// <summary>
+    /// Runs the program as its Main does, on the tests' UI thread, in a program folder of its own,
+    /// and lets a test plug drives and act on the forms.
+    /// </summary>
+    public sealed class ProgramSession : IDisposable
+    {
+        public static readonly string Media = Path.Combine(Path.GetTempPath(), "hedgehog-test-media");
+        public static readonly string Checkout =
+            Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+        private static readonly string PlugScript = Path.Combine(Checkout, "stubs", "plug-drive.sh");
+
+        private static int _drivesPlugged;
+        private readonly Task _run;
+        private readonly string _previousDirectory = Environment.CurrentDirectory;
+        private readonly string _root = Path.Combine(Path.GetTempPath(), "hh-" + Guid.NewGuid().ToString("N"));
+
+        public ProgramSession() : this(true)
+        {
+        }
+
+        /// <summary>
+        /// Starts the program; with wait_Shown, returns once its main window is shown.
+        /// </summary>
+        public ProgramSession(bool wait_Shown)
+        {
+            Environment.SetEnvironmentVariable("HEDGEHOG_MEDIA", Media);
+            ProgramFolder = Directory.CreateDirectory(Path.Combine(_root, "program")).FullName;
+            Environment.CurrentDirectory = ProgramFolder;
+
+            _run = UiThread.Start(() => typeof(MainForm).Assembly.EntryPoint.Invoke(null, null));
+            if (wait_Shown)
+            {
+                Main = WaitFor(() => Application.OpenForms.OfType<MainForm>().FirstOrDefault(form => form.Visible));
+            }
+        }
+
+        public MainForm Main { get; private set; }
+
+        /// <summary>
+        /// The folder the program runs in, where it keeps its profile.
+        /// </summary>
+        public string ProgramFolder { get; private set; }
+
+        public bool HasExited
+        {
+            get { return _run.IsCompleted; }
+        }
+
+        /// <summary>
+        /// Copies the sample drive and plugs it in under a name not used before in this run, as a
+        /// drive pulled out and plugged in again within one poll would not be seen; returns where
+        /// it is mounted.
+        /// </summary>
+        public string PlugSampleDrive()
+        {
+            string name = "SAMPLE" + Interlocked.Increment(ref _drivesPlugged);
+            string folder = Path.Combine(_root, name);
+            CopyDirectory(Path.Combine(Path.GetDirectoryName(PlugScript), "sample-drive"), folder);
+            Plug("plug", folder, name);
+            return Path.Combine(Media, name);
+        }
+
+        public static bool IsPlugged(string drive)
+        {
+            return File.ReadAllLines("/proc/mounts").Any(line => line.Split(' ')[1] == drive);
+        }
+
+        public T WaitFor<T>(Func<T> probe, int seconds = 30) where T : class
+        {
+            return Wait(probe, seconds);
+        }
+
+        public void WaitUntil(Func<bool> condition, int seconds = 30)
+        {
+            WaitUntilTrue(condition, seconds);
+        }
+
+        public static void WaitUntilTrue(Func<bool> condition, int seconds = 30)
+        {
+            Wait(() => condition() ? "" : null, seconds);
+        }
+
+        private static T Wait<T>(Func<T> probe, int seconds) where T : class
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (watch.Elapsed.TotalSeconds < seconds)
+            {
+                T found = probe();
+                if (found != null)
+                {
+                    return found;
+                }
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException("Waited " + seconds + " s in vain");
+        }
+
+        /// <summary>
+        /// Runs the action on the form's UI thread.
+        /// </summary>
+        public void Do(Form form, Action action)
+        {
+            form.Invoke(action);
+        }
+
+        public T Get<T>(Control control, Func<T> read)
+        {
+            return (T)control.Invoke(read);
+        }
+
+        /// <summary>
+        /// Waits for a message box, answers it with OK and returns its text.
+        /// </summary>
+        public string AnswerMessageBox()
+        {
+            Form box = WaitFor(() => Application.OpenForms.Cast<Form>()
+                .FirstOrDefault(form => form.GetType().Name == "MessageBoxForm" && form.Visible));
+            string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+            Do(box, () => box.DialogResult = DialogResult.OK);
+            WaitUntil(() => !box.Visible);
+            return text;
+        }
+
+        /// <summary>
+        /// Waits for the login dialog and answers it with OK and the given account, or with Cancel.
+        /// </summary>
+        public void AnswerLogin(string user_Name, string password)
+        {
+            LoginForm login = WaitFor(() => Application.OpenForms.OfType<LoginForm>().FirstOrDefault(form => form.Visible));
+            Do(login, () =>
+            {
+                if (user_Name == null)
+                {
+                    login.DialogResult = DialogResult.Cancel;
+                    return;
+                }
+                login.txtUserName.Text = user_Name;
+                login.txtPassword.Text = password;
+                login.DialogResult = DialogResult.OK;
+            });
+            WaitUntil(() => !login.Visible);
+        }
+
+        public void Dispose()
+        {
+            // Closes what a test left open: the dialogs first, as they hold the program's loop.
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!HasExited && watch.Elapsed.TotalSeconds < 30)
+            {
+                try
+                {
+                    Form[] shown = Application.OpenForms.Cast<Form>().Where(form => form.Visible).ToArray();
+                    Form[] dialogs = shown.Where(form => form.Modal).ToArray();
+                    foreach (Form form in dialogs.Any() ? dialogs : shown)
+                    {
+                        form.BeginInvoke((MethodInvoker)delegate
+                        {
+                            if (form.Modal)
+                            {
+                                form.DialogResult = DialogResult.Cancel;
+                            }
+                            else
+                            {
+                                form.Close();
+                            }
+                        });
+                    }
+                    if (!shown.Any() && Main != null)
+                    {
+                        Main.BeginInvoke((MethodInvoker)Application.Exit);
+                    }
+                }
+                catch (InvalidOperationException)
+                {
+                }
+                _run.Wait(1000);
+            }
+
+            foreach (string mount in File.ReadAllLines("/proc/mounts").Select(line => line.Split(' ')[1]).Where(path => path.StartsWith(Media + "/")))
+            {
+                Plug("unplug", Path.GetFileName(mount));
+            }
+            Environment.CurrentDirectory = _previousDirectory;
+            Directory.Delete(_root, true);
+        }
+
+        private static void Plug(params string[] arguments)
+        {
+            using (Process plug = Process.Start(new ProcessStartInfo(PlugScript, string.Join(" ", arguments.Select(a => "\"" + a + "\""))) { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                plug.StandardOutput.ReadToEnd();
+                plug.WaitForExit();
+                Assert.Equal(0, plug.ExitCode);
+            }
+        }
+
+        private static void CopyDirectory(string source, string target)
+        {
+            Directory.CreateDirectory(target);
+            foreach (string file in Directory.GetFiles(source))
+            {
+                File.Copy(file, Path.Combine(target, Path.GetFileName(file)));
+            }
+            foreach (string directory in Directory.GetDirectories(source))
+            {
+                CopyDirectory(directory, Path.Combine(target, Path.GetFileName(directory)));
+            }
+        }
+    }
+}

@@ -1,0 +1,118 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BusinessLogicUnit;
+using BusinessLogicUnit.Entities.Administration;
+using BusinessLogicUnit.Properties;
+using Xunit;
+
+namespace HedgehogDataEncryption.Tests
+{
+    [Collection("Program")]
+    public class StartTests
+    {
+        [Fact]
+        public void WindowOpensAndASecondCopyCloses()
+        {
+            using (ProgramSession program = new ProgramSession())
+            {
+                Assert.Equal("My Computer", program.Get(program.Main, () => Tree(program.Main).Nodes[0].Text));
+            }
+
+            // Two copies started as the README starts the program, apart from this process; this
+            // one comes after them.
+            string start = Path.Combine(ProgramSession.Checkout, "start.sh");
+            Process.Start(new ProcessStartInfo("/bin/sh", "-c '" + start + " & " + start + " &'") { UseShellExecute = false }).WaitForExit();
+            try
+            {
+                ProgramSession.WaitUntilTrue(() => Process.GetProcessesByName(Resources.ApplicationName).Length >= 2);
+                using (ProgramSession program = new ProgramSession(false))
+                {
+                    Assert.Equal(Resources.MessageApplicationAlreadyOpen, program.AnswerMessageBox());
+                    program.WaitUntil(() => program.HasExited);
+                }
+            }
+            finally
+            {
+                foreach (Process copy in Process.GetProcessesByName(Resources.ApplicationName))
+                {
+                    copy.Kill();
+                }
+            }
+        }
+
+        internal static TreeView Tree(MainForm main)
+        {
+            Control explorer = main.Controls.Find("fileExplorer1", true).Single();
+            return (TreeView)explorer.Controls.Find("tvwFolderTree", true).Single();
+        }
+    }
+
+    [Collection("Program")]
+    public class DriveLoginTests
+    {
+        [Fact]
+        public void PluggedDriveLogsInAndIsListed()
+        {
+            using (ProgramSession program = new ProgramSession())
+            {
+                string drive = program.PlugSampleDrive();
+                program.AnswerLogin("demo", "hedgehog");
+
+                TreeView tree = StartTests.Tree(program.Main);
+                program.WaitUntil(() => program.Get(tree, () => tree.Nodes[0].Nodes.Cast<TreeNode>().Any(node => node.Text == drive + "\\")));
+                Assert.True(ProgramSession.IsPlugged(drive));
+                Assert.Equal("demo", Login.Load(Path.Combine(program.ProgramFolder, "Login.xml")).UserName);
+            }
+        }
+
+        [Fact]
+        public void WrongPasswordIsRefusedAndCancelEjects()
+        {
+            using (ProgramSession program = new ProgramSession())
+            {
+                string drive = program.PlugSampleDrive();
+                program.AnswerLogin("demo", "wrong");
+                Assert.Equal("User Name/Password not valid", program.AnswerMessageBox());
+
+                program.AnswerLogin(null, null);
+                program.WaitUntil(() => program.HasExited && !ProgramSession.IsPlugged(drive));
+            }
+        }
+
+        [Fact]
+        public void ProfileLockedInOptionsEjectsTheDriveOnAnUnknownMachine()
+        {
+            using (ProgramSession program = new ProgramSession())
+            {
+                Login locked = new Login("demo", "");
+                locked.SetIsLockedToKnownMachines(true);
+                locked.Save(Path.Combine(program.ProgramFolder, "Login.xml"));
+
+                string drive = program.PlugSampleDrive();
+                program.WaitUntil(() => !ProgramSession.IsPlugged(drive));
+                program.AnswerLogin(null, null);
+            }
+        }
+    }
+
+    public class MachineInformationTests
+    {
+        [Fact]
+        public void CurrentMachineHasThisMachinesNameAndMacAddresses()
+        {
+            string[] macAddresses = Directory.GetDirectories("/sys/class/net")
+                .Select(adapter => File.ReadAllText(Path.Combine(adapter, "address")).Trim().ToUpperInvariant())
+                .Where(address => address.Trim('0', ':') != "")
+                .OrderBy(address => address).ToArray();
+
+            Machine machine = MachineInformation.GetCurrentMachine();
+
+            Assert.Equal(Environment.MachineName, machine.Name);
+            Assert.NotEmpty(macAddresses);
+            Assert.Equal(macAddresses, machine.MACAddresses.OrderBy(address => address).ToArray());
+        }
+    }
+}
