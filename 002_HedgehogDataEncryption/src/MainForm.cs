@@ -175,16 +175,14 @@ namespace HedgehogDataEncryption
                 UpdateFileTypeList(fileTypes);
             }
 
-            DiskManager.GetFileTypes(_logicalDrive);
-
             if (optionsForm.ShowDialog(this) == DialogResult.OK)
             {
+                _user = optionsForm.LoginInformation;
+
                 if (optionsForm.FileSelectionTypeChanged && !_user.IsEncrypted)
                 {
                     _user.EncryptedFilesInformation.Clear();
                 }
-
-                _user = optionsForm.LoginInformation;
 
                 if (Enumerations.ConvertToSelectionType(_user.FileSelectionType) == Enumerations.SelectionType.EntireDrive)
                 {
@@ -1045,7 +1043,7 @@ namespace HedgehogDataEncryption
             EncryptedFileInformationCollection files = new EncryptedFileInformationCollection();
             List<string> searchPatterns = new List<string>();
 
-            foreach (FileTypeInfo fileType in file_Types)
+            foreach (string fileType in FileTypeInfo.GetActiveFileTypes(file_Types))
             {
                 searchPatterns.Add("*" + fileType);
             }

@@ -462,19 +462,8 @@ namespace HedgehogDataEncryption.UserControls
                         dtModified = fi.LastWriteTime;
                         fileItems[0] = GetPathName(path);
                         fileItems[1] = FormatSize(iSize);
-
-                        // Times outside daylight saving are shown one hour later. A file created
-                        // at 10:00 in winter is listed as 11:00. Times inside daylight saving are
-                        // shown unchanged.
-                        if (!TimeZone.CurrentTimeZone.IsDaylightSavingTime(dtCreated))
-                            fileItems[2] = FormatDate(dtCreated.AddHours(1));
-                        else
-                            fileItems[2] = FormatDate(dtCreated);
-
-                        if (!TimeZone.CurrentTimeZone.IsDaylightSavingTime(dtModified))
-                            fileItems[3] = FormatDate(dtModified.AddHours(1));
-                        else
-                            fileItems[3] = FormatDate(dtModified);
+                        fileItems[2] = FormatDate(dtCreated);
+                        fileItems[3] = FormatDate(dtModified);
 
                         ListViewItem item = new ListViewItem(fileItems, 0);
                         this.lvwFiles.Items.Add(item);
@@ -508,12 +497,13 @@ namespace HedgehogDataEncryption.UserControls
         }
 
         /// <summary>
-        /// Returns the text after the last backslash. A path ending in "\" gives an empty name.
+        /// Returns the text after the last backslash or slash. A path ending in either gives an
+        /// empty name.
         /// </summary>
         protected string GetPathName(string stringPath)
         {
             string strPath = stringPath;
-            string[] strSplit = strPath.Split('\\');
+            string[] strSplit = strPath.Split('\\', '/');
             int size = strSplit.Length;
 
             return strSplit[size - 1];

@@ -110,11 +110,16 @@ namespace BusinessLogicUnit.Entities.Administration
 
             //setup the objects to be used
             EncryptedFileInformation pfi = new EncryptedFileInformation();
-            // GetPathRoot of "E:\Docs\report.txt" is "E:\", which is cut away, so Directory
-            // becomes "Docs". For a file in the drive root the result is empty and Directory keeps
-            // its default.
-            string driveLetter = System.IO.Path.GetPathRoot(file_Path);
-            string directory = System.IO.Path.GetDirectoryName(file_Path).Replace(driveLetter, String.Empty);
+            // The root of the volume that holds the file, the longest drive root that begins its
+            // folder, is cut away: "E:\" of "E:\Docs\report.txt", or the mount point of a volume
+            // mounted at "/media/usb" for "/media/usb/Docs/report.txt", so Directory becomes
+            // "Docs", with backslashes between folders. For a file in the drive root the result is
+            // empty and Directory keeps its default.
+            string fileDirectory = System.IO.Path.GetDirectoryName(file_Path) + System.IO.Path.DirectorySeparatorChar;
+            string driveLetter = System.IO.DriveInfo.GetDrives().Select(drive => drive.Name.TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar)
+                .Where(fileDirectory.StartsWith).OrderByDescending(root => root.Length).First();
+            string directory = fileDirectory.Substring(driveLetter.Length).TrimEnd(System.IO.Path.DirectorySeparatorChar)
+                .Replace(System.IO.Path.DirectorySeparatorChar, '\\');
             string fileName = System.IO.Path.GetFileName(file_Path);
             // IndexOf finds the first dot, so everything after it counts as the extension:
             // "report.v2.txt" becomes "report.ENC". A name with no dot becomes "name.ENC".
