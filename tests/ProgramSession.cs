@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using BusinessLogicUnit.Entities.Administration;
 using Xunit;
 
 namespace HedgehogDataEncryption.Tests
@@ -85,9 +86,13 @@ namespace HedgehogDataEncryption.Tests
         /// <summary>
         /// Starts the program; with wait_Shown, returns once its main window is shown.
         /// </summary>
-        public ProgramSession(bool wait_Shown)
+        static ProgramSession()
         {
             Environment.SetEnvironmentVariable("HEDGEHOG_MEDIA", Media);
+        }
+
+        public ProgramSession(bool wait_Shown)
+        {
             ProgramFolder = Directory.CreateDirectory(Path.Combine(_root, "program")).FullName;
             Environment.CurrentDirectory = ProgramFolder;
 
@@ -111,17 +116,48 @@ namespace HedgehogDataEncryption.Tests
         }
 
         /// <summary>
-        /// Copies the sample drive and plugs it in under a name not used before in this run, as a
-        /// drive pulled out and plugged in again within one poll would not be seen; returns where
-        /// it is mounted.
+        /// Copies the sample drive to a folder of this session; returns the folder.
         /// </summary>
-        public string PlugSampleDrive()
+        public string CopySampleDrive()
+        {
+            string folder = Path.Combine(_root, "drive" + Interlocked.Increment(ref _drivesPlugged));
+            CopyDirectory(Path.Combine(Path.GetDirectoryName(PlugScript), "sample-drive"), folder);
+            return folder;
+        }
+
+        /// <summary>
+        /// Plugs the folder in as a drive under a name not used before in this run, as a drive
+        /// pulled out and plugged in again within one poll would not be seen; returns where it is
+        /// mounted.
+        /// </summary>
+        public static string PlugDrive(string folder)
         {
             string name = "SAMPLE" + Interlocked.Increment(ref _drivesPlugged);
-            string folder = Path.Combine(_root, name);
-            CopyDirectory(Path.Combine(Path.GetDirectoryName(PlugScript), "sample-drive"), folder);
             Plug("plug", folder, name);
             return Path.Combine(Media, name);
+        }
+
+        public static void UnplugDrive(string drive)
+        {
+            Plug("unplug", Path.GetFileName(drive));
+        }
+
+        public string PlugSampleDrive()
+        {
+            return PlugDrive(CopySampleDrive());
+        }
+
+        /// <summary>
+        /// Plugs the drive folder in, logs in with the sample account and waits for the explorer
+        /// to list the drive; returns where the drive is mounted.
+        /// </summary>
+        public string LogIn(string folder)
+        {
+            string drive = PlugDrive(folder);
+            AnswerLogin("demo", "hedgehog");
+            TreeView tree = Find<TreeView>(Main, "tvwFolderTree");
+            WaitUntil(() => Get(tree, () => tree.Nodes[0].Nodes.Cast<TreeNode>().Any(node => node.Text == drive + "\\")));
+            return drive;
         }
 
         public static bool IsPlugged(string drive)
@@ -162,9 +198,56 @@ namespace HedgehogDataEncryption.Tests
         /// <summary>
         /// Runs the action on the form's UI thread.
         /// </summary>
-        public void Do(Form form, Action action)
+        public void Do(Control control, Action action)
         {
-            form.Invoke(action);
+            control.Invoke(action);
+        }
+
+        /// <summary>
+        /// Starts the action on the UI thread without waiting, for actions that open a dialog.
+        /// </summary>
+        public void Post(Control control, Action action)
+        {
+            control.BeginInvoke(action);
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// The drive's profile as the main window holds it.
+        /// </summary>
+        public Login Profile
+        {
+            get { return (Login)typeof(MainForm).GetField("_user", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Main); }
+        }
+
+        /// <summary>
+        /// Clicks the main window's button and waits until the status shows the text.
+        /// </summary>
+        public void ClickAndWaitForStatus(string button, string status)
+        {
+            Do(Main, () => Find<Button>(Main, button).PerformClick());
+            Label label = Find<Label>(Main, "lblProcess");
+            WaitUntil(() => Get(label, () => label.Text) == status);
+        }
+
+        /// <summary>
+        /// Opens Options from the File menu, sets it and answers OK.
+        /// </summary>
+        public void SetOptions(Action<OptionsForm> set)
+        {
+            ToolStripMenuItem file = (ToolStripMenuItem)Main.MainMenuStrip.Items["fileToolStripMenuItem"];
+            Post(Main, file.DropDownItems["optionsToolStripMenuItem"].PerformClick);
+            OptionsForm options = WaitFor(() => Application.OpenForms.OfType<OptionsForm>().FirstOrDefault(form => form.Visible));
+            Do(options, () =>
+            {
+                set(options);
+                options.DialogResult = DialogResult.OK;
+            });
+            WaitUntil(() => !options.Visible);
         }
 
         public T Get<T>(Control control, Func<T> read)

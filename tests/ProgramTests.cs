@@ -18,7 +18,8 @@ namespace HedgehogDataEncryption.Tests
         {
             using (ProgramSession program = new ProgramSession())
             {
-                Assert.Equal("My Computer", program.Get(program.Main, () => Tree(program.Main).Nodes[0].Text));
+                TreeView tree = ProgramSession.Find<TreeView>(program.Main, "tvwFolderTree");
+                Assert.Equal("My Computer", program.Get(tree, () => tree.Nodes[0].Text));
             }
 
             // Two copies started as the README starts the program, apart from this process; this
@@ -42,12 +43,6 @@ namespace HedgehogDataEncryption.Tests
                 }
             }
         }
-
-        internal static TreeView Tree(MainForm main)
-        {
-            Control explorer = main.Controls.Find("fileExplorer1", true).Single();
-            return (TreeView)explorer.Controls.Find("tvwFolderTree", true).Single();
-        }
     }
 
     [Collection("Program")]
@@ -58,11 +53,8 @@ namespace HedgehogDataEncryption.Tests
         {
             using (ProgramSession program = new ProgramSession())
             {
-                string drive = program.PlugSampleDrive();
-                program.AnswerLogin("demo", "hedgehog");
+                string drive = program.LogIn(program.CopySampleDrive());
 
-                TreeView tree = StartTests.Tree(program.Main);
-                program.WaitUntil(() => program.Get(tree, () => tree.Nodes[0].Nodes.Cast<TreeNode>().Any(node => node.Text == drive + "\\")));
                 Assert.True(ProgramSession.IsPlugged(drive));
                 Assert.Equal("demo", Login.Load(Path.Combine(program.ProgramFolder, "Login.xml")).UserName);
             }
