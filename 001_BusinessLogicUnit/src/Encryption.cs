@@ -209,9 +209,10 @@ namespace BusinessLogicUnit
         {
             KeyPair keyPair = new KeyPair();
 
-            EncryptionClassLibrary.Encryption.Asymmetric adp = new Asymmetric();
+            EncryptionClassLibrary.Encryption.Asymmetric adp = new Asymmetric(key_Size);
             Asymmetric.PublicKey pu = new Asymmetric.PublicKey();
             Asymmetric.PrivateKey pr = new Asymmetric.PrivateKey();
+            adp.GenerateNewKeyset(pu, pr);
 
             // Both keys are returned as XML text via ToXml.
             keyPair.PrivateKey = pr.ToXml();
@@ -256,17 +257,18 @@ namespace BusinessLogicUnit
 
         public string AsymmetricEncryptString(string data, string xml_key)
         {
-            // The ciphertext is returned through Data.Text. The string overload of
-            // AsymmetricDecrypt reads it back through new Data(string).
+            // The ciphertext is returned as Base64. The string overload of AsymmetricDecrypt
+            // reads it back from Base64.
             Asymmetric asymmetric = new Asymmetric();
             Data plainText = new Data(data);
             plainText = asymmetric.Encrypt(plainText, xml_key);
-            return plainText.Text;
+            return plainText.ToBase64();
         }
 
         public string AsymmetricDecrypt(string data, string xml_Private_Key)
         {
-            Data cipherText = new Data(data);
+            Data cipherText = new Data();
+            cipherText.Base64 = data;
             Data plainText = new Data();
             Asymmetric asymmetric = new Asymmetric();
             plainText = asymmetric.Decrypt(cipherText, xml_Private_Key);

@@ -155,6 +155,29 @@ namespace EncryptionClassLibrary.Encryption
     /// </summary>
     public class Asymmetric
     {
+        private readonly int _keySize;
+
+        public Asymmetric() : this(1024)
+        {
+        }
+
+        public Asymmetric(int key_Size)
+        {
+            _keySize = key_Size;
+        }
+
+        /// <summary>
+        /// Makes a new RSA key of the size this instance was made with.
+        /// </summary>
+        public void GenerateNewKeyset(PublicKey public_Key, PrivateKey private_Key)
+        {
+            using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider(_keySize))
+            {
+                public_Key.Parameters = rsa.ExportParameters(false);
+                private_Key.Parameters = rsa.ExportParameters(true);
+            }
+        }
+
         public Data Encrypt(Data data, string public_Key_Xml)
         {
             using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider())

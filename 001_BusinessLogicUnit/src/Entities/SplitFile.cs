@@ -44,7 +44,7 @@ namespace BusinessLogicUnit.Entities
         [System.Xml.Serialization.XmlAttribute("FileName")]
         public String FileName { get; set; }
 
-        [System.Xml.Serialization.XmlAttribute("ServerData")]
+        [System.Xml.Serialization.XmlElement("ServerData")]
         public List<ByteSection> ServerData
         {
             get { return _serverData; }

@@ -23,19 +23,19 @@ namespace BusinessLogicUnit.Entities.Administration
         [DBFieldAttribute("Name")]
         public String Name { get; set; }
 
-        [System.Xml.Serialization.XmlAttribute("CompanyAddress")]
+        [System.Xml.Serialization.XmlElement("CompanyAddress")]
         [DBFieldAttribute("CompanyAddress")]
         public Address CompanyAddress { get; set; }
 
-        [System.Xml.Serialization.XmlAttribute("PointOfContact")]
+        [System.Xml.Serialization.XmlElement("PointOfContact")]
         [DBFieldAttribute("PointOfContact")]
         public User PointOfContact { get; set; }
 
-        [System.Xml.Serialization.XmlAttribute("PointOfContactPhone")]
+        [System.Xml.Serialization.XmlElement("PointOfContactPhone")]
         [DBFieldAttribute("PointOfContactPhone")]
         public Phone PointOfContactPhone { get; set; }
 
-        [System.Xml.Serialization.XmlAttribute("PointOfContactEmail")]
+        [System.Xml.Serialization.XmlElement("PointOfContactEmail")]
         [DBFieldAttribute("PointOfContactEmail")]
         public Email PointOfContactEmail { get; set; }
     }

@@ -98,12 +98,12 @@ namespace BusinessLogicUnit.Entities.Administration
         /// </summary>
         public void SetPassword(string password)
         {
-            _password = password;
-
             if (_password != password)
             {
                 _updatedPassword = true;
             }
+
+            _password = password;
         }
 
         /// <summary>
@@ -226,8 +226,8 @@ namespace BusinessLogicUnit.Entities.Administration
 
         public void EncryptEntity(string public_Key)
         {
-            // Replaces Password with ciphertext text. DecryptEntity reverses this only with the
-            // matching private key.
+            // Replaces Password with its ciphertext as Base64 text. DecryptEntity reverses this only
+            // with the matching private key.
             Password = _encryption.AsymmetricEncryptString(Password, public_Key);
         }
 

@@ -10,6 +10,7 @@ namespace BusinessLogicUnit.Entities.Administration
 {
     [SourceDataTable("FileSystem", "DriveDataManager")]
     [XmlRoot("Machine")]
+    [XmlInclude(typeof(LoginMachine))]
     public class Machine : XMLSerializerStream<Machine>
     {
         public Machine()

@@ -57,7 +57,7 @@ namespace BusinessLogicUnit.Entities.Administration
             for (int cnt = 0; cnt < base.MACAddresses.Count; cnt++)
             {
                 string macAddress = base.MACAddresses[cnt];
-                macAddress = Encryption.GetHashedValue(macAddress, ip_Address);
+                base.MACAddresses[cnt] = Encryption.GetHashedValue(macAddress, ip_Address);
             }
 
             return;
@@ -98,7 +98,7 @@ namespace BusinessLogicUnit.Entities.Administration
             for (int cnt = 0; cnt < base.MACAddresses.Count; cnt++)
             {
                 string macAddress = base.MACAddresses[cnt];
-                macAddress = this._encryption.AsymmetricEncryptString(macAddress, public_Key);
+                base.MACAddresses[cnt] = this._encryption.AsymmetricEncryptString(macAddress, public_Key);
             }
 
             return;
