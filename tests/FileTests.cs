@@ -65,7 +65,7 @@ namespace HedgehogDataEncryption.Tests
                 Assert.All(SampleFiles, file => Assert.NotEqual(original[file], encrypted[file]));
                 Assert.Equal(original["Autorun.INF"], encrypted["Autorun.INF"]);
                 Assert.Equal(original["hedgehogdata/BusinessLogicUnit.dll"], encrypted["hedgehogdata/BusinessLogicUnit.dll"]);
-                Assert.True(Login.Load(Path.Combine(program.ProgramFolder, "Login.xml")).IsEncrypted);
+                Assert.True(program.SavedProfile().IsEncrypted);
 
                 program.ClickAndWaitForStatus("btnDecryptDrive", "Drive Unlocked");
                 Assert.Equal(original, Contents(folder));
@@ -74,8 +74,6 @@ namespace HedgehogDataEncryption.Tests
                 program.ClickAndWaitForStatus("btnEncryptDrive", "Drive Locked");
                 ProgramSession.UnplugDrive(drive);
                 program.LogIn(folder);
-                Label status = ProgramSession.Find<Label>(program.Main, "lblProcess");
-                program.WaitUntil(() => program.Get(status, () => status.Text) == "Drive Unlocked");
                 Assert.Equal(original, Contents(folder));
             }
         }
@@ -96,7 +94,7 @@ namespace HedgehogDataEncryption.Tests
                 });
 
                 Assert.Equal(new[] { "Documents\\budget.csv" }, Chosen(program));
-                Login saved = Login.Load(Path.Combine(program.ProgramFolder, "Login.xml"));
+                Login saved = program.SavedProfile();
                 Assert.Equal(Enumerations.SelectionType.FileType.ToString(), saved.FileSelectionType);
                 Assert.False(saved.DecryptEncryptOnConnection);
                 Assert.False(saved.GetIsLockedToKnownMachines());

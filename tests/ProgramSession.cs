@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -34,6 +35,7 @@ namespace HedgehogDataEncryption.Tests
         {
             Thread thread = new Thread(() =>
             {
+                WaitForDisplay();
                 foreach (Action action in _work.GetConsumingEnumerable())
                 {
                     action();
@@ -42,6 +44,30 @@ namespace HedgehogDataEncryption.Tests
             thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
+        }
+
+        [DllImport("libX11")]
+        private static extern IntPtr XOpenDisplay(IntPtr name);
+
+        [DllImport("libX11")]
+        private static extern int XCloseDisplay(IntPtr display);
+
+        /// <summary>
+        /// Waits until the X server takes a connection: Windows Forms opens its display once, and
+        /// a refused first connection fails every form of the run.
+        /// </summary>
+        private static void WaitForDisplay()
+        {
+            for (int attempt = 0; attempt < 50; attempt++)
+            {
+                IntPtr display = XOpenDisplay(IntPtr.Zero);
+                if (display != IntPtr.Zero)
+                {
+                    XCloseDisplay(display);
+                    return;
+                }
+                Thread.Sleep(100);
+            }
         }
 
         public static Task Start(Action action)
@@ -99,7 +125,16 @@ namespace HedgehogDataEncryption.Tests
             _run = UiThread.Start(() => typeof(MainForm).Assembly.EntryPoint.Invoke(null, null));
             if (wait_Shown)
             {
-                Main = WaitFor(() => Application.OpenForms.OfType<MainForm>().FirstOrDefault(form => form.Visible));
+                Main = WaitFor(() =>
+                {
+                    if (_run.IsFaulted)
+                    {
+                        throw _run.Exception;
+                    }
+                    return Application.OpenForms.OfType<MainForm>().FirstOrDefault(form => form.Visible);
+                });
+                // Returns once the window's Load, which starts watching the drives, has run.
+                Do(Main, () => { });
             }
         }
 
@@ -149,14 +184,17 @@ namespace HedgehogDataEncryption.Tests
 
         /// <summary>
         /// Plugs the drive folder in, logs in with the sample account and waits for the explorer
-        /// to list the drive; returns where the drive is mounted.
+        /// to list the drive and for the decryption that follows a login to end; returns where the
+        /// drive is mounted.
         /// </summary>
         public string LogIn(string folder)
         {
             string drive = PlugDrive(folder);
             AnswerLogin("demo", "hedgehog");
             TreeView tree = Find<TreeView>(Main, "tvwFolderTree");
-            WaitUntil(() => Get(tree, () => tree.Nodes[0].Nodes.Cast<TreeNode>().Any(node => node.Text == drive + "\\")));
+            Label status = Find<Label>(Main, "lblProcess");
+            WaitUntil(() => Get(tree, () => tree.Nodes[0].Nodes.Cast<TreeNode>().Any(node => node.Text == drive + "\\")) &&
+                new[] { "No Files to Encrypt", "Drive Unlocked" }.Contains(Get(status, () => status.Text)));
             return drive;
         }
 
@@ -192,7 +230,8 @@ namespace HedgehogDataEncryption.Tests
                 }
                 Thread.Sleep(100);
             }
-            throw new TimeoutException("Waited " + seconds + " s in vain");
+            throw new TimeoutException("Waited " + seconds + " s in vain; open forms: " + string.Join(", ",
+                Application.OpenForms.Cast<Form>().Select(form => form.GetType().Name + (form.Visible ? " shown" : " hidden"))));
         }
 
         /// <summary>
@@ -225,6 +264,14 @@ namespace HedgehogDataEncryption.Tests
         }
 
         /// <summary>
+        /// The profile as the program saved it, read on its UI thread, where it saves.
+        /// </summary>
+        public Login SavedProfile()
+        {
+            return Get(Main, () => Login.Load(Path.Combine(ProgramFolder, "Login.xml")));
+        }
+
+        /// <summary>
         /// Clicks the main window's button and waits until the status shows the text.
         /// </summary>
         public void ClickAndWaitForStatus(string button, string status)
@@ -248,6 +295,8 @@ namespace HedgehogDataEncryption.Tests
                 options.DialogResult = DialogResult.OK;
             });
             WaitUntil(() => !options.Visible);
+            // Returns once the menu's handler has taken the options in.
+            Do(Main, () => { });
         }
 
         public T Get<T>(Control control, Func<T> read)
@@ -322,6 +371,10 @@ namespace HedgehogDataEncryption.Tests
                 }
                 _run.Wait(1000);
             }
+            if (!HasExited)
+            {
+                throw new TimeoutException("The program did not close");
+            }
 
             foreach (string mount in File.ReadAllLines("/proc/mounts").Select(line => line.Split(' ')[1]).Where(path => path.StartsWith(Media + "/")))
             {
@@ -331,6 +384,12 @@ namespace HedgehogDataEncryption.Tests
             Directory.Delete(_root, true);
         }
 
+        /// <summary>
+        /// Runs the plug script, then waits until the drive watcher has seen the change. The
+        /// program starts waiting for the next new drive at every device message it gets after a
+        /// login, and that wait outlives its window; a late message would leave one behind to
+        /// load the profile of a later test as well.
+        /// </summary>
         private static void Plug(params string[] arguments)
         {
             using (Process plug = Process.Start(new ProcessStartInfo(PlugScript, string.Join(" ", arguments.Select(a => "\"" + a + "\""))) { UseShellExecute = false, RedirectStandardOutput = true }))
@@ -339,6 +398,7 @@ namespace HedgehogDataEncryption.Tests
                 plug.WaitForExit();
                 Assert.Equal(0, plug.ExitCode);
             }
+            Thread.Sleep(600);
         }
 
         private static void CopyDirectory(string source, string target)

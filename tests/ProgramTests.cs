@@ -22,10 +22,12 @@ namespace HedgehogDataEncryption.Tests
                 Assert.Equal("My Computer", program.Get(tree, () => tree.Nodes[0].Text));
             }
 
-            // Two copies started as the README starts the program, apart from this process; this
-            // one comes after them.
-            string start = Path.Combine(ProgramSession.Checkout, "start.sh");
-            Process.Start(new ProcessStartInfo("/bin/sh", "-c '" + start + " & " + start + " &'") { UseShellExecute = false }).WaitForExit();
+            // Two processes by the program's name, as start.sh names the program's process, stand
+            // for copies already running; this one comes after them.
+            string copies = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "hh-copies")).FullName;
+            string copy = Path.Combine(copies, Resources.ApplicationName);
+            File.Copy("/bin/sleep", copy, true);
+            Process.Start(new ProcessStartInfo("/bin/sh", "-c '" + copy + " 60 & " + copy + " 60 &'") { UseShellExecute = false }).WaitForExit();
             try
             {
                 ProgramSession.WaitUntilTrue(() => Process.GetProcessesByName(Resources.ApplicationName).Length >= 2);
@@ -37,9 +39,9 @@ namespace HedgehogDataEncryption.Tests
             }
             finally
             {
-                foreach (Process copy in Process.GetProcessesByName(Resources.ApplicationName))
+                foreach (Process running in Process.GetProcessesByName(Resources.ApplicationName))
                 {
-                    copy.Kill();
+                    running.Kill();
                 }
             }
         }
@@ -56,7 +58,7 @@ namespace HedgehogDataEncryption.Tests
                 string drive = program.LogIn(program.CopySampleDrive());
 
                 Assert.True(ProgramSession.IsPlugged(drive));
-                Assert.Equal("demo", Login.Load(Path.Combine(program.ProgramFolder, "Login.xml")).UserName);
+                Assert.Equal("demo", program.SavedProfile().UserName);
             }
         }
 
