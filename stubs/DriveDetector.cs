@@ -111,8 +111,12 @@ namespace BusinessLogicUnit
                 {
                     form.BeginInvoke((MethodInvoker)delegate
                     {
-                        Message m = Message.Create(form.Handle, WM_DEVICECHANGE, (IntPtr)device_Event, IntPtr.Zero);
-                        _wndProc.Invoke(form, new object[] { m });
+                        // As on Windows, a window destroyed by then gets nothing.
+                        if (!form.IsDisposed)
+                        {
+                            Message m = Message.Create(form.Handle, WM_DEVICECHANGE, (IntPtr)device_Event, IntPtr.Zero);
+                            _wndProc.Invoke(form, new object[] { m });
+                        }
                     });
                 }
                 catch (InvalidOperationException)

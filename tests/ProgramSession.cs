@@ -49,25 +49,19 @@ namespace HedgehogDataEncryption.Tests
         [DllImport("libX11")]
         private static extern IntPtr XOpenDisplay(IntPtr name);
 
-        [DllImport("libX11")]
-        private static extern int XCloseDisplay(IntPtr display);
-
         /// <summary>
-        /// Waits until the X server takes a connection: Windows Forms opens its display once, and
-        /// a refused first connection fails every form of the run.
+        /// Waits until the X server takes a connection, and keeps it. Windows Forms opens its
+        /// display once, and a refused first connection fails every form of the run; here a
+        /// connection made soon after another is at times refused (EAGAIN), so the one Windows
+        /// Forms makes comes a while after this one and none is closed in between.
         /// </summary>
         private static void WaitForDisplay()
         {
-            for (int attempt = 0; attempt < 50; attempt++)
+            for (int attempt = 0; attempt < 50 && XOpenDisplay(IntPtr.Zero) == IntPtr.Zero; attempt++)
             {
-                IntPtr display = XOpenDisplay(IntPtr.Zero);
-                if (display != IntPtr.Zero)
-                {
-                    XCloseDisplay(display);
-                    return;
-                }
                 Thread.Sleep(100);
             }
+            Thread.Sleep(500);
         }
 
         public static Task Start(Action action)
