@@ -417,7 +417,7 @@ namespace BusinessLogicUnit.Data
                         user.FirstName = row["FirstName"].ToString();
                         user.LastName = row["LastName"].ToString();
                         user.RegistrationDate = DateTime.Parse(row["RegistrationDate"].ToString());
-                        user.Type = Enumerations.ConvertToUserRole(row["RegistrationDate"].ToString());
+                        user.Type = Enumerations.ConvertToUserRole(row["UserType"].ToString());
                         user.ID = Convert.ToInt32(row["ID"]);
 
                         break;
@@ -446,7 +446,7 @@ namespace BusinessLogicUnit.Data
                 this.UserDataInitialized = true;
             }
 
-            // Get User Password from User Table
+            // Find the user in the User table; the password is kept in Authentication
             string whereClause = " WHERE UserName = @UserName";
             string connectionString = this.AdapterManager.UserTableAdapter.Connection.ConnectionString;
             string sqlCommand = Resources.UserSELECTDataQuery + whereClause;
@@ -460,7 +460,7 @@ namespace BusinessLogicUnit.Data
             {
                 if (user_Name.ToUpperInvariant() == row["UserName"].ToString().ToUpperInvariant())
                 {
-                    return row["Password"].ToString();
+                    return GetUserAuthentication(user_Name).Password;
                 }
             }
 
