@@ -225,7 +225,8 @@ namespace HedgehogDataEncryption.Tests
                 Thread.Sleep(100);
             }
             throw new TimeoutException("Waited " + seconds + " s in vain; open forms: " + string.Join(", ",
-                Application.OpenForms.Cast<Form>().Select(form => form.GetType().Name + (form.Visible ? " shown" : " hidden"))));
+                Application.OpenForms.Cast<Form>().Select(form => form.GetType().Name + (form.Visible ? " shown" : " hidden") +
+                    (form.GetType().Name == "MessageBoxForm" ? " \"" + MessageText(form) + "\"" : ""))));
         }
 
         /// <summary>
@@ -305,10 +306,15 @@ namespace HedgehogDataEncryption.Tests
         {
             Form box = WaitFor(() => Application.OpenForms.Cast<Form>()
                 .FirstOrDefault(form => form.GetType().Name == "MessageBoxForm" && form.Visible));
-            string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+            string text = MessageText(box);
             Do(box, () => box.DialogResult = DialogResult.OK);
             WaitUntil(() => !box.Visible);
             return text;
+        }
+
+        private static string MessageText(Form box)
+        {
+            return (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
         }
 
         /// <summary>
