@@ -99,6 +99,11 @@ namespace HedgehogDataEncryption.Tests
         private readonly string _previousDirectory = Environment.CurrentDirectory;
         private readonly string _root = Path.Combine(Path.GetTempPath(), "hh-" + Guid.NewGuid().ToString("N"));
 
+        static ProgramSession()
+        {
+            Environment.SetEnvironmentVariable("HEDGEHOG_MEDIA", Media);
+        }
+
         public ProgramSession() : this(true)
         {
         }
@@ -106,11 +111,6 @@ namespace HedgehogDataEncryption.Tests
         /// <summary>
         /// Starts the program; with wait_Shown, returns once its main window is shown.
         /// </summary>
-        static ProgramSession()
-        {
-            Environment.SetEnvironmentVariable("HEDGEHOG_MEDIA", Media);
-        }
-
         public ProgramSession(bool wait_Shown)
         {
             ProgramFolder = Directory.CreateDirectory(Path.Combine(_root, "program")).FullName;
