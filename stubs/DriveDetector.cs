@@ -54,7 +54,8 @@ namespace BusinessLogicUnit
         {
             using (LogicalDriveManager.VolumeDeviceClass volumes = new LogicalDriveManager.VolumeDeviceClass())
             {
-                return volumes.Devices.Cast<LogicalDriveManager.Volume>().Select(volume => volume.LogicalDrive).ToList();
+                return volumes.Devices.Cast<LogicalDriveManager.Volume>().Where(volume => volume.IsUsb)
+                    .Select(volume => volume.LogicalDrive).ToList();
             }
         }
 

@@ -155,13 +155,13 @@ namespace HedgehogDataEncryption.Tests
         }
 
         /// <summary>
-        /// Plugs the folder in as a drive under a name not used before in this run, as a drive
-        /// pulled out and plugged in again within one poll would not be seen; returns where it is
-        /// mounted.
+        /// Plugs the folder in as a drive under the name given, else under a name not used before
+        /// in this run, as a drive pulled out and plugged in again within one poll would not be
+        /// seen; returns where it is mounted.
         /// </summary>
-        public static string PlugDrive(string folder)
+        public static string PlugDrive(string folder, string name = null)
         {
-            string name = "SAMPLE" + Interlocked.Increment(ref _drivesPlugged);
+            name = name ?? "SAMPLE" + Interlocked.Increment(ref _drivesPlugged);
             Plug("plug", folder, name);
             return Path.Combine(Media, name);
         }
@@ -181,9 +181,9 @@ namespace HedgehogDataEncryption.Tests
         /// to list the drive and for the decryption that follows a login to end; returns where the
         /// drive is mounted.
         /// </summary>
-        public string LogIn(string folder)
+        public string LogIn(string folder, string name = null)
         {
-            string drive = PlugDrive(folder);
+            string drive = PlugDrive(folder, name);
             AnswerLogin("demo", "hedgehog");
             TreeView tree = Find<TreeView>(Main, "tvwFolderTree");
             Label status = Find<Label>(Main, "lblProcess");

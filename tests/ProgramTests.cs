@@ -63,6 +63,24 @@ namespace HedgehogDataEncryption.Tests
         }
 
         [Fact]
+        public void DrivePluggedInAgainAsksForTheLoginAgain()
+        {
+            using (ProgramSession program = new ProgramSession())
+            {
+                string folder = program.CopySampleDrive();
+                string drive = program.LogIn(folder);
+                TreeView tree = ProgramSession.Find<TreeView>(program.Main, "tvwFolderTree");
+                TreeNode listed = program.Get(tree, () => tree.Nodes[0]);
+
+                ProgramSession.UnplugDrive(drive);
+                program.LogIn(folder, Path.GetFileName(drive));
+
+                program.WaitUntil(() => program.Get(tree, () => tree.Nodes[0]) != listed);
+                Assert.Contains(drive + "\\", program.Get(tree, () => tree.Nodes[0].Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray()));
+            }
+        }
+
+        [Fact]
         public void WrongPasswordIsRefusedAndCancelEjects()
         {
             using (ProgramSession program = new ProgramSession())

@@ -1,7 +1,7 @@
 // Stand-in for LogicalDriveManager.dll, the Windows library that lists a machine's volumes and
-// ejects USB devices. Here a plugged USB drive is a folder mounted under the media folder that
-// HEDGEHOG_MEDIA names (default /media/hedgehog): those mounts are the USB volumes, and ejecting
-// one unmounts it.
+// ejects USB devices. As on Windows, every mounted volume is listed; a plugged USB drive is a
+// folder mounted under the media folder that HEDGEHOG_MEDIA names (default /media/hedgehog): those
+// mounts are the USB volumes, and ejecting one unmounts it.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -38,8 +38,9 @@ namespace LogicalDriveManager
 
     public class Volume : Device
     {
-        internal Volume(string mount_Point) : base(mount_Point)
+        internal Volume(string mount_Point, bool is_Usb) : base(mount_Point)
         {
+            IsUsb = is_Usb;
         }
 
         public string LogicalDrive
@@ -47,14 +48,11 @@ namespace LogicalDriveManager
             get { return MountPoint; }
         }
 
-        public bool IsUsb
-        {
-            get { return true; }
-        }
+        public bool IsUsb { get; private set; }
     }
 
     /// <summary>
-    /// The volumes mounted under the media folder when it is made.
+    /// The volumes mounted when it is made; those under the media folder are USB.
     /// </summary>
     public class VolumeDeviceClass : IDisposable
     {
@@ -65,10 +63,7 @@ namespace LogicalDriveManager
 
             foreach (DriveInfo drive in DriveInfo.GetDrives())
             {
-                if (Path.GetDirectoryName(drive.Name) == media)
-                {
-                    Devices.Add(new Volume(drive.Name));
-                }
+                Devices.Add(new Volume(drive.Name, Path.GetDirectoryName(drive.Name) == media));
             }
         }
 
