@@ -4,8 +4,9 @@
 It listens on 127.0.0.1 at the port of the connection strings in Resources (11433), speaks enough
 of TDS 7.4 for System.Data.SqlClient (PRELOGIN without encryption, LOGIN7, SQL batches and
 sp_executesql RPCs), runs the schema on an empty SQLite database at start and hands each
-statement to SQLite, which does the SQL work. Rows, row counts and errors go back as TDS tokens
-for the column types the schema uses: int, nvarchar, datetime and varbinary.
+statement to SQLite, which does the SQL work. Text (nvarchar) columns compare case-insensitively,
+as under SQL Server's default collation. Rows, row counts and errors go back as TDS tokens for the
+column types the schema uses: int, nvarchar, datetime and varbinary.
 
     python3 stubs/sqlserver.py [--port 11433] [--schema 001_BusinessLogicUnit/src/Data/HedgehogStorage.sql]
 """
@@ -35,6 +36,8 @@ class Database:
         self.lock = threading.Lock()
         self.connection = sqlite3.connect(":memory:", check_same_thread=False)
         self.connection.isolation_level = None
+        # SQLite's NOCASE stands for the case-insensitive collation that COLLATION announces.
+        schema = re.sub(r"\bnvarchar\s*\(\s*\w+\s*\)", r"\g<0> COLLATE NOCASE", schema, flags=re.I)
         self.connection.executescript(self.translate(schema))
         self.types = {}
         for (table,) in self.connection.execute("SELECT name FROM sqlite_master WHERE type = 'table'"):

@@ -35,7 +35,9 @@ namespace HedgehogDataEncryption.Tests
             Assert.Equal(Enumerations.UserRole.User, user.Type);
             Assert.Equal(DateTime.Today, user.RegistrationDate.Date);
 
-            Authentication byName = _data.GetUserAuthentication(email.ToUpperInvariant());
+            // A new DataManager finds the user by the name in another case only in what the server returns.
+            Authentication byName = new DataManager().GetUserAuthentication(email.ToUpperInvariant());
+            Assert.Equal(user.ID, new DataManager().GetUser(email.ToUpperInvariant()).ID);
             Assert.Equal(email, byName.UserName);
             Assert.Equal(Encryption.GetHashedValue("secret", "Main St 1"), byName.Password);
             Assert.Equal(Encryption.GetHashedValue("Oslo", "Main St 1"), byName.GoldenQuestionTwoAnswer);
@@ -43,7 +45,7 @@ namespace HedgehogDataEncryption.Tests
             Authentication byID = new DataManager().GetAuthentication(user.ID.ToString());
             Assert.Equal(user.ID, byID.ParentID);
             Assert.Equal("First pet?", byID.GoldenQuestionOne);
-            Assert.Equal(byName.Password, new DataManager().GetUserPassword(email));
+            Assert.Equal(byName.Password, new DataManager().GetUserPassword(email.ToUpperInvariant()));
             Assert.Null(_data.GetUserAuthentication("nobody@example.com"));
         }
 
