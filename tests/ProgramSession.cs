@@ -127,8 +127,10 @@ namespace HedgehogDataEncryption.Tests
                     }
                     return Application.OpenForms.OfType<MainForm>().FirstOrDefault(form => form.Visible);
                 });
-                // Returns once the window's Load, which starts watching the drives, has run.
-                Do(Main, () => { });
+                // Returns once the window's Load has started watching the drives: under Mono the
+                // window is shown, and takes an Invoke, before its Load has run.
+                FieldInfo detector = typeof(MainForm).GetField("_driveDetector", BindingFlags.Instance | BindingFlags.NonPublic);
+                WaitUntil(() => detector.GetValue(Main) != null);
             }
         }
 
