@@ -61,6 +61,8 @@ namespace HedgehogDataEncryption.Tests
             Assert.Equal("session password", _data.GetSymetricPassword(user));
             Assert.Equal(1, _data.DriveManagerDataset.SessionKey.Rows.Count);
             Assert.Equal("private two", ((DBMain.SessionKeyRow)_data.DriveManagerDataset.SessionKey.Rows[0]).PrivateKey);
+            Assert.Equal("public two", _data.GetExistingSessionKeys(user).PublicKey);
+            Assert.Equal("private two", _data.GetPrivateKey(user.ID));
 
             _data.DeleteSessionKey(user.ID);
             Assert.Equal("", _data.GetSymetricPassword(user));

@@ -102,6 +102,7 @@ namespace BusinessLogicUnit.Data
             catch (Exception exception)
             {
                 sqlAdapter.UpdateCommand.Connection.Close();
+                throw;
             }
 
             return;
@@ -112,10 +113,11 @@ namespace BusinessLogicUnit.Data
             KeyPair sessionKeys = new KeyPair();
 
             string whereClause = " WHERE UserID = " + user.ID + 
-                " AND IsOpenSession = True";
+                " AND IsOpenSession = @IsOpenSession";
             string sqlCommand = Resources.SessionKeySelectDataQuery + whereClause;
 
             SqlCommand command = new SqlCommand(sqlCommand, this.AdapterManager.SessionKeyTableAdapter.Connection);
+            command.Parameters.AddWithValue("@IsOpenSession", Helper.ConvertBoolTo(true));
             SqlDataAdapter adapter = this.AdapterManager.SessionKeyTableAdapter.Adapter;
 
             adapter.SelectCommand = command;
@@ -182,6 +184,7 @@ namespace BusinessLogicUnit.Data
                 string error_Message = exception.Message;
 
                 this.AdapterManager.SessionKeyTableAdapter.Adapter.DeleteCommand.Connection.Close();
+                throw;
             }
 
             return;
@@ -193,11 +196,12 @@ namespace BusinessLogicUnit.Data
         {
             string privateKey = string.Empty;
 
-            string whereClause = " WHERE IsActive = true " +
+            string whereClause = " WHERE IsActive = @IsActive " +
                  "AND UserID = " + user_ID; ;
             string sqlCommand = Resources.SessionKeySelectDataQuery + whereClause;
 
             SqlCommand command = new SqlCommand(sqlCommand);
+            command.Parameters.AddWithValue("@IsActive", Helper.ConvertBoolTo(true));
             this.AdapterManager.SessionKeyTableAdapter.Adapter.SelectCommand = command;
             this.AdapterManager.SessionKeyTableAdapter.Fill(this.DriveManagerDataset.SessionKey);
 
@@ -334,6 +338,7 @@ namespace BusinessLogicUnit.Data
             {
                 //General Exception Handler
                 this.AdapterManager.AuthenticationTableAdapter.Adapter.SelectCommand.Connection.Close();
+                throw;
             }
 
             return authenticationUser;
