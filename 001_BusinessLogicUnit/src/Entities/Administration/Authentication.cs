@@ -11,8 +11,8 @@ using System.Xml.Serialization;
 /// </summary>
 namespace BusinessLogicUnit.Entities.Administration
 {
-    [SourceDataTable("Address", "DriveDataManager")]
-    [XmlRoot("Address")]
+    [SourceDataTable("Authentication", "DriveDataManager")]
+    [XmlRoot("Authentication")]
     public class Authentication : XMLSerializerStream<Authentication>
     {
         /// <summary>

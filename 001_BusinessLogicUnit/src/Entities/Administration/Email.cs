@@ -10,7 +10,7 @@ namespace BusinessLogicUnit.Entities.Administration
     /// <summary>
     /// Xml Source Data Type of "Email".
     /// </summary>
-    [SourceDataTable("FileSystem", "DriveDataManager")]
+    [SourceDataTable("Email", "DriveDataManager")]
     [XmlRootAttribute("Email")]
     public class Email : XMLSerializerStream<Email>
     {

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace BusinessLogicUnit.Entities.Administration
 {
-    [SourceDataTable("FileSystem", "DriveDataManager")]
+    [SourceDataTable("Machine", "DriveDataManager")]
     [XmlRoot("Machine")]
     [XmlInclude(typeof(LoginMachine))]
     public class Machine : XMLSerializerStream<Machine>

@@ -3,7 +3,7 @@ using DataAccessLayer;
 
 namespace BusinessLogicUnit.Entities.Administration
 {
-    [SourceDataTableAttribute("FileSystem", "DriveDataManager")]
+    [SourceDataTableAttribute("Phone", "DriveDataManager")]
     [System.Xml.Serialization.XmlRoot("Phone")]
     public class Phone : BusinessLogicUnit.XMLSerializerStream<Phone>
     {

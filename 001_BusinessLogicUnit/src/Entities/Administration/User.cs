@@ -10,7 +10,7 @@ namespace BusinessLogicUnit.Entities.Administration
     /// <summary>
     /// Xml Source Data Type of "User".
     /// </summary>
-    [SourceDataTable("FileSystem", "DriveDataManager")]
+    [SourceDataTable("User", "DriveDataManager")]
     [XmlRootAttribute("User")]
     public class User : XMLSerializerStream<User>
     {
