@@ -10,7 +10,9 @@ namespace BusinessLogicUnit
 
         public object Clone()
         {
-            Object targetInstance = Activator.CreateInstance(this.GetType());
+            // A member-wise copy keeps every value, those held in properties too; the public fields
+            // are then cloned below.
+            Object targetInstance = this.MemberwiseClone();
             FieldInfo[] targetFields = targetInstance.GetType().GetFields();
 
             int counter = 0;
@@ -19,7 +21,7 @@ namespace BusinessLogicUnit
             {
                 // Handles Clonable Types
                 Type clonableInterface = field.FieldType.GetInterface("ICloneable", true);
-                if (clonableInterface != null)
+                if (clonableInterface != null && field.GetValue(this) != null)
                 {
                     ICloneable clonableField = (ICloneable)field.GetValue(this);
                     targetFields[counter].SetValue(targetInstance, clonableField.Clone());
@@ -27,7 +29,7 @@ namespace BusinessLogicUnit
                 else targetFields[counter].SetValue(targetInstance, field.GetValue(this));
 
                 Type enumerableInterface = field.FieldType.GetInterface("IEnumerable", true);
-                if (enumerableInterface != null)
+                if (enumerableInterface != null && field.GetValue(this) != null)
                 {
                     IEnumerable enumerableField = (IEnumerable)field.GetValue(this);
 
@@ -41,9 +43,21 @@ namespace BusinessLogicUnit
                     {
                         IList targetList = (IList)targetFields[counter].GetValue(targetInstance);
 
+                        // A list that was not cloned above is the original's: the copy gets a list
+                        // of its own with the same items.
+                        if (Object.ReferenceEquals(targetList, enumerableField))
+                        {
+                            targetList = (IList)Activator.CreateInstance(field.FieldType);
+                            foreach (Object item in enumerableField)
+                            {
+                                targetList.Add(item);
+                            }
+                            targetFields[counter].SetValue(targetInstance, targetList);
+                        }
+
                         foreach (Object item in enumerableField)
                         {
-                            clonableInterface = item.GetType().GetInterface("ICloneable", true);
+                            clonableInterface = item == null ? null : item.GetType().GetInterface("ICloneable", true);
                             if (clonableInterface != null)
                             {
                                 ICloneable intItem = (ICloneable)item;
@@ -58,11 +72,22 @@ namespace BusinessLogicUnit
                     {
                         IDictionary targetDict = (IDictionary)targetFields[counter].GetValue(targetInstance);
 
+                        // As with lists, the copy gets a dictionary of its own.
+                        if (Object.ReferenceEquals(targetDict, enumerableField))
+                        {
+                            targetDict = (IDictionary)Activator.CreateInstance(field.FieldType);
+                            foreach (DictionaryEntry item in (IDictionary)enumerableField)
+                            {
+                                targetDict.Add(item.Key, item.Value);
+                            }
+                            targetFields[counter].SetValue(targetInstance, targetDict);
+                        }
+
                         i = 0;
 
-                        foreach (DictionaryEntry item in enumerableField)
+                        foreach (DictionaryEntry item in (IDictionary)enumerableField)
                         {
-                            clonableInterface = item.Value.GetType().GetInterface("ICloneable", true);
+                            clonableInterface = item.Value == null ? null : item.Value.GetType().GetInterface("ICloneable", true);
 
                             if (clonableInterface != null)
                             {
