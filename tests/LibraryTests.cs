@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using BusinessLogicUnit;
 using BusinessLogicUnit.Entities;
 using BusinessLogicUnit.Entities.Administration;
@@ -102,10 +103,26 @@ namespace HedgehogDataEncryption.Tests
 
             SplitFile split = DiskManager.GetSplitFile(0.25, 4, path);
 
+            Assert.Equal("split.bin", split.FileName);
             Assert.True(split.ServerData.Sum(section => section.Bytes.Length) >= 1000);
             Assert.NotEqual(original, split.EncryptedDriveData);
             Assert.Equal(original, DiskManager.RebuildFile(split.ServerData, split.EncryptedDriveData));
             Assert.Empty(DiskManager.GenerateSplitFile(0.25, 4, new List<string> { path }, true));
+        }
+
+        [Fact]
+        public void SplittingMostOfAFileEnds()
+        {
+            byte[] original = new byte[100];
+            new Random(7).NextBytes(original);
+            string path = Path.Combine(_root, "most.bin");
+            DiskManager.SaveStreamToFile(original, path);
+
+            // No section may start within another or right after it, so sections of one byte at
+            // random starts run out of starts well before nine tenths of the file.
+            Task<SplitFile> split = Task.Run(() => DiskManager.GetSplitFile(0.9, 1, path));
+            Assert.True(split.Wait(TimeSpan.FromSeconds(10)), "The split does not end");
+            Assert.Equal(original, DiskManager.RebuildFile(split.Result.ServerData, split.Result.EncryptedDriveData));
         }
 
         [Fact]

@@ -70,12 +70,15 @@ namespace BusinessLogicUnit
             List<ByteSection> selectedBytes = new List<ByteSection>();
             List<Point> points = new List<Point>();
 
-            // With a zero count, ServerData and EncryptedDriveData keep whatever the SplitFile
-            // constructor set.
-            if (number_Of_Bytes_To_Change > 0)
+            // With a zero count, or a file shorter than a word, ServerData and EncryptedDriveData
+            // keep whatever the SplitFile constructor set.
+            if (number_Of_Bytes_To_Change > 0 && file_byte_length >= word_Size)
             {
 
                 Random r = new Random();
+                // Marks the starts that an accepted section rules out, and counts those still free.
+                bool[] takenStarts = new bool[file_byte_length - word_Size + 1];
+                int freeStarts = takenStarts.Length;
 
                 do
                 {
@@ -85,10 +88,19 @@ namespace BusinessLogicUnit
                     // X is the first byte and Y is one past the last byte.
                     Point point = new Point(randomValue, randomValue + word_Size);
                     // A start that falls inside an earlier section is retried. The loop ends once
-                    // the accepted sections cover the requested number of bytes.
+                    // the accepted sections cover the requested number of bytes, or once no start
+                    // is left free.
                     if (WithinRange(points, point) == false)
                     {
                         points.Add(point);
+                        for (int start = point.X; start <= point.Y && start < takenStarts.Length; start++)
+                        {
+                            if (!takenStarts[start])
+                            {
+                                takenStarts[start] = true;
+                                freeStarts--;
+                            }
+                        }
 
                         ByteSection section = new ByteSection();
                         section.Bytes = new byte[word_Size];
@@ -104,7 +116,7 @@ namespace BusinessLogicUnit
                     }
 
                 }
-                while (points.Count * word_Size < number_Of_Bytes_To_Change);
+                while (points.Count * word_Size < number_Of_Bytes_To_Change && freeStarts > 0);
 
                 // Overwriting waits until every section is chosen, so overlapping sections still
                 // saved original bytes, not filler.
@@ -307,7 +319,13 @@ namespace BusinessLogicUnit
 
             byte[] streamAsArray = new byte[length];
 
-            stream.Read(streamAsArray, 0, length);
+            // Read may return fewer bytes than asked, so it is called until the array is full.
+            int offset = 0;
+            int read;
+            while (offset < length && (read = stream.Read(streamAsArray, offset, length - offset)) > 0)
+            {
+                offset += read;
+            }
 
             stream.Close();
 

@@ -17,12 +17,14 @@ namespace BusinessLogicUnit.Entities
         public SplitFile(string file_Name, string path, List<ByteSection> server_Data, byte[] encrypted_Drive_Data)
         {
             Path = path;
+            _fileName = file_Name;
             _encryptedDriveData = encrypted_Drive_Data;
 
             if (path != String.Empty)
             {
                 Directory = System.IO.Path.GetDirectoryName(path);
-                _fileName = System.IO.Path.GetFileName(path);
+                // The name given comes first; else it is the path's.
+                if (file_Name == String.Empty) _fileName = System.IO.Path.GetFileName(path);
             }
 
             _serverData = server_Data;
@@ -42,7 +44,11 @@ namespace BusinessLogicUnit.Entities
         public String EncodedFileName { get; set; }
 
         [System.Xml.Serialization.XmlAttribute("FileName")]
-        public String FileName { get; set; }
+        public String FileName
+        {
+            get { return _fileName; }
+            set { _fileName = value; }
+        }
 
         [System.Xml.Serialization.XmlElement("ServerData")]
         public List<ByteSection> ServerData
