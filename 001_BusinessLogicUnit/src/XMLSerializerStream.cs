@@ -43,13 +43,16 @@ namespace BusinessLogicUnit
 			try
 			{
 				XmlSerializer serializer = new XmlSerializer(typeof(objectType));
-				TextWriter textWriter = new StreamWriter(path);
-				serializer.Serialize(textWriter, this);
-				textWriter.Close();
+				using (TextWriter textWriter = new StreamWriter(path))
+				{
+					serializer.Serialize(textWriter, this);
+				}
 			}
 			catch (Exception ex)
 			{
+				// The caller learns that the file was not saved.
 				string ext = ex.Message;
+				throw;
 			}
 		}
 
@@ -58,11 +61,12 @@ namespace BusinessLogicUnit
 			try
 			{
 				XmlSerializer serializer = new XmlSerializer(typeof (objectType));
-				TextReader textReader = new StreamReader(path);
-				objectType obj;
-				obj = (objectType)serializer.Deserialize(textReader);
-				textReader.Close();
-				return obj;
+				using (TextReader textReader = new StreamReader(path))
+				{
+					objectType obj;
+					obj = (objectType)serializer.Deserialize(textReader);
+					return obj;
+				}
 			}
 			catch (Exception)
 			{

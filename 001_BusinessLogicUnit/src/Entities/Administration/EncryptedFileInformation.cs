@@ -87,7 +87,8 @@ namespace BusinessLogicUnit.Entities.Administration
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // Made of the paths that Equals compares, so equal entries hash alike.
+            return (OriginalFilePath + EncryptedFilePath).GetHashCode();
         }
 
         /// <summary>
