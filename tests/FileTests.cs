@@ -79,6 +79,38 @@ namespace HedgehogDataEncryption.Tests
         }
 
         [Fact]
+        public void ALockedFileIsLeftAsItIsAndNotCountedDone()
+        {
+            using (ProgramSession program = new ProgramSession())
+            {
+                string folder = program.CopySampleDrive();
+                Dictionary<string, byte[]> original = Contents(folder);
+                string drive = program.LogIn(folder);
+                program.SetOptions(options => options.rbtnEncryptAllFiles.Checked = true);
+
+                // Locked by another program, a file can't be read: it stays plain while the drive is
+                // locked, and the decryption leaves it so.
+                using (File.Open(drive + "/readme.txt", FileMode.Open, FileAccess.Read, FileShare.None))
+                {
+                    program.ClickAndWaitForStatus("btnEncryptDrive", "Drive Locked");
+                }
+                Assert.Equal(original["readme.txt"], Contents(folder)["readme.txt"]);
+                program.ClickAndWaitForStatus("btnDecryptDrive", "Drive Unlocked");
+                Assert.Equal(original, Contents(folder));
+
+                // A file that can't be decrypted keeps the drive locked; the next decryption ends it.
+                program.ClickAndWaitForStatus("btnEncryptDrive", "Drive Locked");
+                using (File.Open(drive + "/Pictures/captions.txt", FileMode.Open, FileAccess.Read, FileShare.None))
+                {
+                    program.ClickAndWaitForStatus("btnDecryptDrive", "Drive Locked");
+                }
+                Assert.True(program.SavedProfile().IsEncrypted);
+                program.ClickAndWaitForStatus("btnDecryptDrive", "Drive Unlocked");
+                Assert.Equal(original, Contents(folder));
+            }
+        }
+
+        [Fact]
         public void OptionsChooseOnlyTheCheckedFileTypes()
         {
             using (ProgramSession program = new ProgramSession())

@@ -105,6 +105,24 @@ namespace HedgehogDataEncryption.Tests
 
                 string drive = program.PlugSampleDrive();
                 program.WaitUntil(() => !ProgramSession.IsPlugged(drive));
+
+                // No login is asked for the drive ejected, and the next drive is seen and ejected too.
+                string next = program.PlugSampleDrive();
+                program.WaitUntil(() => !ProgramSession.IsPlugged(next));
+                Assert.Empty(Application.OpenForms.OfType<LoginForm>());
+            }
+        }
+
+        [Fact]
+        public void ProfileThatCannotBeSavedIsReported()
+        {
+            using (ProgramSession program = new ProgramSession())
+            {
+                // A folder in the place of the profile makes its save fail.
+                Directory.CreateDirectory(Path.Combine(program.ProgramFolder, "Login.xml"));
+
+                program.PlugSampleDrive();
+                Assert.Equal(Resources.MessageFailedToSave, program.AnswerMessageBox());
                 program.AnswerLogin(null, null);
             }
         }

@@ -47,7 +47,7 @@ namespace HedgehogDataEncryption
         private DriveDetector _driveDetector;
         private ClientProcessor _clientDriveProcessor;
         private bool _isValidUser;
-        private bool _isForcedClosing = true;
+        private bool _isForcedClosing = false;
         private string _logicalDrive = string.Empty;
         public string _randomPassword = string.Empty;
         private string _rootDirectory = string.Empty;
@@ -68,6 +68,7 @@ namespace HedgehogDataEncryption
         {
             if (_newDevice == null)
             {
+                _loading = false;
                 return;
             }
 
@@ -130,7 +131,8 @@ namespace HedgehogDataEncryption
         {
             _isProcessingFiles = false;
             progressBar1.Value = 0;
-            _user.IsEncrypted = false;
+            // A file that failed to decrypt keeps the drive locked.
+            _user.IsEncrypted = e.Error != null;
             lblProcess.Text = "Drive Unlocked";
             CompleteMessageDecryption();
             LoginInformationSave();
@@ -336,6 +338,8 @@ namespace HedgehogDataEncryption
             if (!IsInMachineHistory() && _newDevice != null && _user.IsLockedToKnownMachines.ToLowerInvariant() == "true")
             {
                 _newDevice.Eject(true);
+                // The drive is gone: no login is asked for it.
+                _newDevice = null;
             }
         }
 
@@ -644,6 +648,8 @@ namespace HedgehogDataEncryption
                 return;
             }
 
+            EncryptedFileInformationCollection decryptedFiles = new EncryptedFileInformationCollection();
+
             try
             {
                 foreach (EncryptedFileInformation fileInformation in encrypted_Paths)
@@ -652,6 +658,7 @@ namespace HedgehogDataEncryption
                     byte[] encryptedBytes = DiskManager.FileToByteArray(filePath);
                     byte[] decryptedBytes = _encryption.SymmetricDecryptTest(encryptedBytes, _user.Password);
                     DiskManager.SaveStreamToFile(decryptedBytes, filePath);
+                    decryptedFiles.Add(fileInformation);
 
                     processedCount++;
                     progress = processedCount / totalCount;
@@ -660,6 +667,13 @@ namespace HedgehogDataEncryption
             }
             catch (Exception)
             {
+                // The files already decrypted leave the list, which keeps those still encrypted for
+                // the next decryption, and the error reaches the completion.
+                foreach (EncryptedFileInformation decryptedFile in decryptedFiles)
+                {
+                    encrypted_Paths.Remove(decryptedFile);
+                }
+                throw;
             }
         }
 
@@ -673,6 +687,8 @@ namespace HedgehogDataEncryption
             {
                 return;
             }
+
+            EncryptedFileInformationCollection failedFiles = new EncryptedFileInformationCollection();
 
             try
             {
@@ -691,7 +707,14 @@ namespace HedgehogDataEncryption
                     }
                     catch (Exception)
                     {
+                        failedFiles.Add(fileInformation);
                     }
+                }
+
+                // A file that stayed plain leaves the list of encrypted files, so it is not decrypted.
+                foreach (EncryptedFileInformation failedFile in failedFiles)
+                {
+                    encrypted_Paths.Remove(failedFile);
                 }
             }
             catch (Exception)
@@ -738,7 +761,8 @@ namespace HedgehogDataEncryption
             }
             catch (Exception)
             {
-                if (!_isForcedClosing)
+                // With no drive loaded there is no profile to save.
+                if (!_isForcedClosing && _user != null)
                 {
                     MessageBox.Show(
                         BusinessLogicUnit.Properties.Resources.MessageFailedToSave,
