@@ -99,17 +99,20 @@ namespace HedgehogDataEncryption.Tests
         {
             using (ProgramSession program = new ProgramSession())
             {
+                string profile = Path.Combine(program.ProgramFolder, "Login.xml");
                 Login locked = new Login("demo", "");
                 locked.SetIsLockedToKnownMachines(true);
-                locked.Save(Path.Combine(program.ProgramFolder, "Login.xml"));
+                locked.Save(profile);
 
                 string drive = program.PlugSampleDrive();
                 program.WaitUntil(() => !ProgramSession.IsPlugged(drive));
 
-                // No login is asked for the drive ejected, and the next drive is seen and ejected too.
+                // No login is asked for the drive ejected; the next drive, with the profile no
+                // longer locked, is seen and asks for one.
+                new Login("demo", "").Save(profile);
                 string next = program.PlugSampleDrive();
-                program.WaitUntil(() => !ProgramSession.IsPlugged(next));
-                Assert.Empty(Application.OpenForms.OfType<LoginForm>());
+                program.AnswerLogin(null, null);
+                program.WaitUntil(() => program.HasExited && !ProgramSession.IsPlugged(next));
             }
         }
 
