@@ -108,21 +108,12 @@ namespace HedgehogDataEncryption.Tests
             Assert.NotEqual(original, split.EncryptedDriveData);
             Assert.Equal(original, DiskManager.RebuildFile(split.ServerData, split.EncryptedDriveData));
             Assert.Empty(DiskManager.GenerateSplitFile(0.25, 4, new List<string> { path }, true));
-        }
-
-        [Fact]
-        public void SplittingMostOfAFileEnds()
-        {
-            byte[] original = new byte[100];
-            new Random(7).NextBytes(original);
-            string path = Path.Combine(_root, "most.bin");
-            DiskManager.SaveStreamToFile(original, path);
 
             // No section may start within another or right after it, so sections of one byte at
             // random starts run out of starts well before nine tenths of the file.
-            Task<SplitFile> split = Task.Run(() => DiskManager.GetSplitFile(0.9, 1, path));
-            Assert.True(split.Wait(TimeSpan.FromSeconds(10)), "The split does not end");
-            Assert.Equal(original, DiskManager.RebuildFile(split.Result.ServerData, split.Result.EncryptedDriveData));
+            Task<SplitFile> most = Task.Run(() => DiskManager.GetSplitFile(0.9, 1, path));
+            Assert.True(most.Wait(TimeSpan.FromSeconds(10)), "The split does not end");
+            Assert.Equal(original, DiskManager.RebuildFile(most.Result.ServerData, most.Result.EncryptedDriveData));
         }
 
         [Fact]
