@@ -3,8 +3,8 @@
 # no display. It runs in its output folder, so its profile Login.xml is kept beside it.
 set -euo pipefail
 cd "$(dirname "$0")"
-out=002_HedgehogDataEncryption/bin/Debug/net48
-[ -f "$out/HedgehogDataEncryption.exe" ] || dotnet build 002_HedgehogDataEncryption/HedgehogDataEncryption.csproj
+out=HedgehogDataEncryption/bin/Debug/net48
+[ -f "$out/HedgehogDataEncryption.exe" ] || dotnet build HedgehogDataEncryption/HedgehogDataEncryption.csproj
 cd "$out"
 # Mono names a process after its runtime binary, and the program finds a running copy of itself by
 # its name, so it runs in a copy of the runtime named HedgehogDataEncryption.

@@ -8,7 +8,7 @@ statement to SQLite, which does the SQL work. Text (nvarchar) columns compare ca
 as under SQL Server's default collation. Rows, row counts and errors go back as TDS tokens for the
 column types the schema uses: int, nvarchar, datetime and varbinary.
 
-    python3 stubs/sqlserver.py [--port 11433] [--schema 001_BusinessLogicUnit/src/Data/HedgehogStorage.sql]
+    python3 stubs/sqlserver.py [--port 11433] [--schema BusinessLogicUnit/Data/HedgehogStorage.sql]
 """
 import argparse
 import datetime
@@ -324,7 +324,7 @@ def main():
     arguments = argparse.ArgumentParser(description=__doc__.splitlines()[0])
     arguments.add_argument("--port", type=int, default=11433)
     arguments.add_argument("--schema", default=os.path.join(
-        here, "..", "001_BusinessLogicUnit", "src", "Data", "HedgehogStorage.sql"))
+        here, "..", "BusinessLogicUnit", "Data", "HedgehogStorage.sql"))
     options = arguments.parse_args()
     with open(options.schema) as schema:
         database = Database(schema.read())
