@@ -177,8 +177,6 @@ namespace BusinessLogicUnit
 
             string result = plainText.ToString();
 
-            Byte[] rb2 = plainText.Bytes;
-
             return result;
         }
 
@@ -196,8 +194,6 @@ namespace BusinessLogicUnit
 
             string result = plainText.ToString();
 
-            Byte[] rb2 = plainText.Bytes;
-
             
 
             return result;
@@ -209,14 +205,14 @@ namespace BusinessLogicUnit
         {
             KeyPair keyPair = new KeyPair();
 
-            EncryptionClassLibrary.Encryption.Asymmetric adp = new Asymmetric(key_Size);
-            Asymmetric.PublicKey pu = new Asymmetric.PublicKey();
-            Asymmetric.PrivateKey pr = new Asymmetric.PrivateKey();
-            adp.GenerateNewKeyset(pu, pr);
+            EncryptionClassLibrary.Encryption.Asymmetric asymmetric = new Asymmetric(key_Size);
+            Asymmetric.PublicKey publicKey = new Asymmetric.PublicKey();
+            Asymmetric.PrivateKey privateKey = new Asymmetric.PrivateKey();
+            asymmetric.GenerateNewKeyset(publicKey, privateKey);
 
             // Both keys are returned as XML text via ToXml.
-            keyPair.PrivateKey = pr.ToXml();
-            keyPair.PublicKey = pu.ToXml();
+            keyPair.PrivateKey = privateKey.ToXml();
+            keyPair.PublicKey = publicKey.ToXml();
 
             return keyPair;
         }
