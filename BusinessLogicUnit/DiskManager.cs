@@ -225,30 +225,29 @@ namespace BusinessLogicUnit
             search_patterns.Add("*.*");
 
             List<string> files = GetFiles(initial_Directory, search_patterns);
-            List<string> extensions = new List<string>();
-            string fileExtension;
+            string fileName;
             int fileExtensionIndex;
 
-            string temp;
-            int temp2;
+            string fileExtension;
+            int fileExtensionLength;
 
             foreach (string file in files)
             {
-                fileExtension = Path.GetFileName(file);
+                fileName = Path.GetFileName(file);
 
                 // Files without a dot are skipped. "Report.PDF" yields ".pdf", and a name ending
                 // in a dot yields ".".
-                if ((fileExtensionIndex = fileExtension.LastIndexOf(".")) != -1)
+                if ((fileExtensionIndex = fileName.LastIndexOf(".")) != -1)
                 {
-                    temp2 = fileExtension.Length - (fileExtensionIndex);
+                    fileExtensionLength = fileName.Length - fileExtensionIndex;
 
-                    temp = fileExtension.Substring(fileExtensionIndex, temp2);
+                    fileExtension = fileName.Substring(fileExtensionIndex, fileExtensionLength);
 
                     // The check compares the lowercased value, so extensions that differ only in
                     // case are listed once.
-                    if (!filetypes.Contains(temp.ToLowerInvariant()))
+                    if (!filetypes.Contains(fileExtension.ToLowerInvariant()))
                     {
-                        filetypes.Add(temp.ToLowerInvariant());
+                        filetypes.Add(fileExtension.ToLowerInvariant());
                     }
                 }
             }
@@ -287,29 +286,28 @@ namespace BusinessLogicUnit
                     GetFiles(dir, searchPattern, ref result);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string test = ex.Message;
             }
         }
 
         public static Byte[] FileToByteArray(string fileName)
         {
-            StreamReader writeStream = new StreamReader(fileName);
+            StreamReader readStream = new StreamReader(fileName);
 
             // StreamToByteArray closes the stream, which releases the file.
-            byte[] streamAsArray = StreamToByteArray(writeStream.BaseStream);
+            byte[] streamAsArray = StreamToByteArray(readStream.BaseStream);
 
             return streamAsArray;
         }
 
         public static System.IO.Stream FileToStream(string fileName)
         {
-            StreamReader writeStream = new StreamReader(fileName);
+            StreamReader readStream = new StreamReader(fileName);
 
 
             // The caller owns the returned stream and must close it.
-            return writeStream.BaseStream;
+            return readStream.BaseStream;
         }
 
         private static Byte[] StreamToByteArray(Stream stream)
