@@ -83,8 +83,6 @@ namespace BusinessLogicUnit
                             targetFields[counter].SetValue(targetInstance, targetDict);
                         }
 
-                        i = 0;
-
                         foreach (DictionaryEntry item in (IDictionary)enumerableField)
                         {
                             clonableInterface = item.Value == null ? null : item.Value.GetType().GetInterface("ICloneable", true);
@@ -94,8 +92,6 @@ namespace BusinessLogicUnit
                                 ICloneable intItem = (ICloneable)item.Value;
                                 targetDict[item.Key] = intItem.Clone();
                             }
-
-                            i++;
                         }
                     }
                 }

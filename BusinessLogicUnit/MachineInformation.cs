@@ -41,9 +41,8 @@ namespace BusinessLogicUnit
                 {
                     col = searcher.Get();
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    String exMessage = ex.Message;
                 }
 
                 foreach (ManagementObject mo in col)

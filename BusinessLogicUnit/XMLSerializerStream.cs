@@ -12,7 +12,6 @@ namespace BusinessLogicUnit
 		{
 			XmlSerializer xs = new XmlSerializer(typeof(objectType));
 			MemoryStream memoryStream = new MemoryStream(StringToUTF8ByteArray(pXmlizedString));
-            XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, System.Text.Encoding.UTF8);
 			return (objectType)xs.Deserialize(memoryStream);
 		}
 
@@ -26,7 +25,6 @@ namespace BusinessLogicUnit
 				XmlSerializer xs = new XmlSerializer(typeof(objectType));
 				XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, System.Text.Encoding.UTF8);
 				xs.Serialize(xmlTextWriter, this);
-				memoryStream = (MemoryStream)xmlTextWriter.BaseStream;
 				//UTF8ByteArrayToString function defined below
 				xml = UTF8ByteArrayToString(memoryStream.ToArray());
 				return xml;
@@ -48,10 +46,9 @@ namespace BusinessLogicUnit
 					serializer.Serialize(textWriter, this);
 				}
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
 				// The caller learns that the file was not saved.
-				string ext = ex.Message;
 				throw;
 			}
 		}

@@ -18,7 +18,6 @@ namespace BusinessLogicUnit
 		{
 			XmlSerializer xs = new XmlSerializer(typeof(objectCollection));
 			MemoryStream memoryStream = new MemoryStream(StringToUTF8ByteArray(pXmlizedString));
-            XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, System.Text.Encoding.UTF8);
 			return (objectCollection)xs.Deserialize(memoryStream);
 		}
 
@@ -32,7 +31,6 @@ namespace BusinessLogicUnit
 				XmlSerializer xs = new XmlSerializer(typeof(objectCollection));
 				XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, System.Text.Encoding.UTF8);
 				xs.Serialize(xmlTextWriter, this);
-				memoryStream = (MemoryStream)xmlTextWriter.BaseStream;
 				//UTF8ByteArrayToString function defined below
 				xml = UTF8ByteArrayToString(memoryStream.ToArray());
 				return xml;

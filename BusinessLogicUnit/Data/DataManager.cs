@@ -99,7 +99,7 @@ namespace BusinessLogicUnit.Data
                 sqlAdapter.UpdateCommand.ExecuteNonQuery();
                 sqlAdapter.UpdateCommand.Connection.Close();
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 sqlAdapter.UpdateCommand.Connection.Close();
                 throw;
@@ -179,10 +179,8 @@ namespace BusinessLogicUnit.Data
                 this.AdapterManager.SessionKeyTableAdapter.Adapter.DeleteCommand.ExecuteNonQuery();
                 this.AdapterManager.SessionKeyTableAdapter.Adapter.DeleteCommand.Connection.Close();
             }
-            catch (Exception exception)
+            catch (Exception)
             {
-                string error_Message = exception.Message;
-
                 this.AdapterManager.SessionKeyTableAdapter.Adapter.DeleteCommand.Connection.Close();
                 throw;
             }
@@ -197,7 +195,7 @@ namespace BusinessLogicUnit.Data
             string privateKey = string.Empty;
 
             string whereClause = " WHERE IsActive = @IsActive " +
-                 "AND UserID = " + user_ID; ;
+                 "AND UserID = " + user_ID;
             string sqlCommand = Resources.SessionKeySelectDataQuery + whereClause;
 
             SqlCommand command = new SqlCommand(sqlCommand);
@@ -334,7 +332,7 @@ namespace BusinessLogicUnit.Data
 
                 this.AdapterManager.AuthenticationTableAdapter.Adapter.SelectCommand.Connection.Close();
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 //General Exception Handler
                 this.AdapterManager.AuthenticationTableAdapter.Adapter.SelectCommand.Connection.Close();
@@ -384,7 +382,7 @@ namespace BusinessLogicUnit.Data
 
                 this.AdapterManager.AuthenticationTableAdapter.Adapter.SelectCommand.Connection.Close();
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 //General Exception Handler
                 this.AdapterManager.AuthenticationTableAdapter.Adapter.SelectCommand.Connection.Close();
@@ -431,7 +429,7 @@ namespace BusinessLogicUnit.Data
 
                 this.AdapterManager.UserTableAdapter.Adapter.SelectCommand.Connection.Close();
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 //General Exception Handler
                 this.AdapterManager.UserTableAdapter.Adapter.SelectCommand.Connection.Close();
@@ -453,7 +451,6 @@ namespace BusinessLogicUnit.Data
 
             // Find the user in the User table; the password is kept in Authentication
             string whereClause = " WHERE UserName = @UserName";
-            string connectionString = this.AdapterManager.UserTableAdapter.Connection.ConnectionString;
             string sqlCommand = Resources.UserSELECTDataQuery + whereClause;
 
             SqlCommand command = new SqlCommand(sqlCommand);
