@@ -86,7 +86,7 @@ namespace BusinessLogicUnit
 
             //return unknown as a last resort.
             return SelectionType.Unknown;
-        } // END ToConvertSelectionType
+        } // END ConvertToSelectionType
 
         /// <summary>
         /// Unmatched text gives Unknown, not Failure, so callers must handle Unknown on its own.

@@ -69,13 +69,9 @@ namespace BusinessLogicUnit.Entities.Administration
 
         public byte[][] EncryptMACAddresses(string public_Key)
         {
-            int macAddressGuideCount = base.MACAddresses.Count;
-            if (macAddressGuideCount > 0)
-            {
-                int asymetricFormattedByteCount = base.MACAddresses[0].Length;
-            }
+            int macAddressCount = base.MACAddresses.Count;
 
-            byte[][] encryptedMacAddressOut = new byte[macAddressGuideCount][];
+            byte[][] encryptedMacAddressOut = new byte[macAddressCount][];
 
             for (int cnt = 0; cnt < base.MACAddresses.Count; cnt++)
             {
