@@ -1032,11 +1032,11 @@ namespace HedgehogDataEncryption
             return files;
         }
 
-        private EncryptedFileInformationCollection RemoveHedgehogDataFiles(EncryptedFileInformationCollection tempResult)
+        private EncryptedFileInformationCollection RemoveHedgehogDataFiles(EncryptedFileInformationCollection encrypted_Files)
         {
             EncryptedFileInformationCollection files = new EncryptedFileInformationCollection();
 
-            foreach (EncryptedFileInformation fileInformation in tempResult)
+            foreach (EncryptedFileInformation fileInformation in encrypted_Files)
             {
                 bool isApplicationFile = false;
 

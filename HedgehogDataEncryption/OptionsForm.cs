@@ -132,10 +132,10 @@ namespace HedgehogDataEncryption
         {
             // Items are added in list order without sorting. ItemCheck relies on each list index
             // matching the same index in LoginInformation.FileTypes.
-            foreach (FileTypeInfo FIleType in LoginInformation.FileTypes)
+            foreach (FileTypeInfo fileType in LoginInformation.FileTypes)
             {
 
-                clbxFileTypes.Items.Add(FIleType);
+                clbxFileTypes.Items.Add(fileType);
 
             }
             for (int i = 0; i < LoginInformation.FileTypes.Count; i++)
@@ -166,7 +166,7 @@ namespace HedgehogDataEncryption
             // Indeterminate counts as not selected.
             CheckState newCheck = e.NewValue;
             int index = e.Index;
-            FileTypeInfo fileTypeInfo = (FileTypeInfo)LoginInformation.FileTypes[index];
+            FileTypeInfo fileTypeInfo = LoginInformation.FileTypes[index];
 
             if (newCheck == CheckState.Checked)
             {
@@ -235,17 +235,17 @@ namespace HedgehogDataEncryption
                 clbxFileTypes.SetItemChecked(index, false);
             }
         }
-        private bool IsSelectionChanged(SelectionType file_Type)
+        private bool IsSelectionChanged(SelectionType selection_Type)
         {
-            if (this.OriginalFileSelectionType != file_Type)
+            if (this.OriginalFileSelectionType != selection_Type)
             {
                 return true;
             }
             return false;
         }
-        private void UpdateSelectionChangeState(SelectionType file_Type)
+        private void UpdateSelectionChangeState(SelectionType selection_Type)
         {
-            if (this.OriginalFileSelectionType != file_Type)
+            if (this.OriginalFileSelectionType != selection_Type)
             {
                 FileSelectionTypeChanged = true;
             }

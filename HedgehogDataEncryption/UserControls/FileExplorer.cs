@@ -399,7 +399,7 @@ namespace HedgehogDataEncryption.UserControls
                     {
                         path = directory;
                         name = GetPathName(path);
-                        node = new TreeNode(name.ToString(), selectedIndex, expandedIndex);
+                        node = new TreeNode(name, selectedIndex, expandedIndex);
                         treeNodeCollection.Add(node);
                     }
                     
@@ -512,7 +512,7 @@ namespace HedgehogDataEncryption.UserControls
         protected string FormatDate(DateTime dtDate)
         {
             string strDate = "";
-            strDate = dtDate.ToShortDateString().ToString() + " " + dtDate.ToShortTimeString().ToString();
+            strDate = dtDate.ToShortDateString() + " " + dtDate.ToShortTimeString();
             return strDate;
         }
         /// <summary>
