@@ -536,10 +536,10 @@ namespace HedgehogDataEncryption
             _driveDetector.DeviceRemoved += new DriveDetectorEventHandler(driveDetector_DeviceRemoved);
             _driveDetector.QueryRemove += new DriveDetectorEventHandler(driveDetector_QueryRemove);
 
-            fileExplorer1.encryptFileToolStripMenuItem.Click += new EventHandler(encryptFileToolStripMenuItem_Click);
-            fileExplorer1.decryptFileToolStripMenuItem.Click += new EventHandler(decryptFileToolStripMenuItem_Click);
-            fileExplorer1.encryptFolderContentsToolStripMenuItem.Click += new EventHandler(encryptFolderContentsToolStripMenuItem_Click);
-            fileExplorer1.decryptFolderToolStripMenuItem.Click += new EventHandler(decryptFolderToolStripMenuItem_Click);
+            fileExplorer1.addFileToolStripMenuItem.Click += new EventHandler(addFileToolStripMenuItem_Click);
+            fileExplorer1.removeFileToolStripMenuItem.Click += new EventHandler(removeFileToolStripMenuItem_Click);
+            fileExplorer1.addFolderToolStripMenuItem.Click += new EventHandler(addFolderToolStripMenuItem_Click);
+            fileExplorer1.removeFolderToolStripMenuItem.Click += new EventHandler(removeFolderToolStripMenuItem_Click);
             fileExplorer1.cmsFileOptions.Opening += new CancelEventHandler(cmsFileOptions_Opening);
             fileExplorer1.cmsFolderOptions.Opening += new CancelEventHandler(cmsFolderOptions_Opening);
         }
@@ -570,28 +570,28 @@ namespace HedgehogDataEncryption
             fileExplorer1.EnableDisableFileContextMenus(_user.EncryptedFilesInformation);
         }
 
-        private void decryptFolderToolStripMenuItem_Click(object sender, EventArgs e)
+        private void removeFolderToolStripMenuItem_Click(object sender, EventArgs e)
         {
             _user.EncryptedFilesInformation = fileExplorer1.AddRemoveFolder(true, _user.EncryptedFilesInformation);
             UpdateEncryptionEstimate();
             ManageEncryptButtons();
         }
 
-        private void encryptFolderContentsToolStripMenuItem_Click(object sender, EventArgs e)
+        private void addFolderToolStripMenuItem_Click(object sender, EventArgs e)
         {
             _user.EncryptedFilesInformation = fileExplorer1.AddRemoveFolder(false, _user.EncryptedFilesInformation);
             UpdateEncryptionEstimate();
             ManageEncryptButtons();
         }
 
-        private void decryptFileToolStripMenuItem_Click(object sender, EventArgs e)
+        private void removeFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
             _user.EncryptedFilesInformation = fileExplorer1.AddRemoveFile(true, _user.EncryptedFilesInformation);
             UpdateEncryptionEstimate();
             ManageEncryptButtons();
         }
 
-        private void encryptFileToolStripMenuItem_Click(object sender, EventArgs e)
+        private void addFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
             _user.EncryptedFilesInformation = fileExplorer1.AddRemoveFile(false, _user.EncryptedFilesInformation);
             UpdateEncryptionEstimate();

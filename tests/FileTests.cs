@@ -30,18 +30,18 @@ namespace HedgehogDataEncryption.Tests
                 ListViewItem readme = SelectFile(program, "readme.txt");
                 DateTime written = File.GetLastWriteTime(drive + "/readme.txt");
                 Assert.Equal(written.ToShortDateString() + " " + written.ToShortTimeString(), program.Get(readme.ListView, () => readme.SubItems[3].Text));
-                program.Do(explorer, explorer.encryptFileToolStripMenuItem.PerformClick);
+                program.Do(explorer, explorer.addFileToolStripMenuItem.PerformClick);
                 Assert.Equal(new[] { "\\readme.txt" }, Chosen(program));
 
                 SelectFolder(program, drive, "Documents");
-                program.Do(explorer, explorer.encryptFolderContentsToolStripMenuItem.PerformClick);
-                program.Do(explorer, explorer.encryptFolderContentsToolStripMenuItem.PerformClick);
+                program.Do(explorer, explorer.addFolderToolStripMenuItem.PerformClick);
+                program.Do(explorer, explorer.addFolderToolStripMenuItem.PerformClick);
                 Assert.Equal(new[] { "\\readme.txt", "Documents\\budget.csv", "Documents\\Letters\\letter.txt" }, Chosen(program));
 
-                program.Do(explorer, explorer.decryptFolderToolStripMenuItem.PerformClick);
+                program.Do(explorer, explorer.removeFolderToolStripMenuItem.PerformClick);
                 SelectFolder(program, drive);
                 SelectFile(program, "readme.txt");
-                program.Do(explorer, explorer.decryptFileToolStripMenuItem.PerformClick);
+                program.Do(explorer, explorer.removeFileToolStripMenuItem.PerformClick);
                 Assert.Empty(Chosen(program));
             }
         }
@@ -172,7 +172,7 @@ namespace HedgehogDataEncryption.Tests
                 for (int i = 0; i < folders.Length; i++)
                 {
                     SelectFolder(program, drive, folders[i]);
-                    program.Do(explorer, explorer.encryptFolderContentsToolStripMenuItem.PerformClick);
+                    program.Do(explorer, explorer.addFolderToolStripMenuItem.PerformClick);
                     Assert.Equal(estimates[i], program.Get(estimate, () => estimate.Text));
                 }
             }

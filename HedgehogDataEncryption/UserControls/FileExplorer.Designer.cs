@@ -33,13 +33,13 @@ namespace HedgehogDataEncryption.UserControls
             this.spnlFileExplorer = new System.Windows.Forms.SplitContainer();
             this.tvwFolderTree = new System.Windows.Forms.TreeView();
             this.cmsFolderOptions = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.encryptFolderContentsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.decryptFolderToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.addFolderToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.removeFolderToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ilsNodeIcons = new System.Windows.Forms.ImageList(this.components);
             this.lvwFiles = new System.Windows.Forms.ListView();
             this.cmsFileOptions = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.encryptFileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.decryptFileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.addFileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.removeFileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.spnlFileExplorer.Panel1.SuspendLayout();
             this.spnlFileExplorer.Panel2.SuspendLayout();
             this.spnlFileExplorer.SuspendLayout();
@@ -80,22 +80,22 @@ namespace HedgehogDataEncryption.UserControls
             // cmsFolderOptions
             // 
             this.cmsFolderOptions.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.encryptFolderContentsToolStripMenuItem,
-            this.decryptFolderToolStripMenuItem});
+            this.addFolderToolStripMenuItem,
+            this.removeFolderToolStripMenuItem});
             this.cmsFolderOptions.Name = "cmsFolderOptions";
             this.cmsFolderOptions.Size = new System.Drawing.Size(153, 70);
             // 
-            // encryptFolderContentsToolStripMenuItem
+            // addFolderToolStripMenuItem
             // 
-            this.encryptFolderContentsToolStripMenuItem.Name = "encryptFolderContentsToolStripMenuItem";
-            this.encryptFolderContentsToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
-            this.encryptFolderContentsToolStripMenuItem.Text = "Add";
+            this.addFolderToolStripMenuItem.Name = "addFolderToolStripMenuItem";
+            this.addFolderToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+            this.addFolderToolStripMenuItem.Text = "Add";
             // 
-            // decryptFolderToolStripMenuItem
+            // removeFolderToolStripMenuItem
             // 
-            this.decryptFolderToolStripMenuItem.Name = "decryptFolderToolStripMenuItem";
-            this.decryptFolderToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
-            this.decryptFolderToolStripMenuItem.Text = "Remove";
+            this.removeFolderToolStripMenuItem.Name = "removeFolderToolStripMenuItem";
+            this.removeFolderToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+            this.removeFolderToolStripMenuItem.Text = "Remove";
             // 
             // ilsNodeIcons
             // 
@@ -127,22 +127,22 @@ namespace HedgehogDataEncryption.UserControls
             // cmsFileOptions
             // 
             this.cmsFileOptions.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.encryptFileToolStripMenuItem,
-            this.decryptFileToolStripMenuItem});
+            this.addFileToolStripMenuItem,
+            this.removeFileToolStripMenuItem});
             this.cmsFileOptions.Name = "cmsFileOptions";
             this.cmsFileOptions.Size = new System.Drawing.Size(118, 48);
             // 
-            // encryptFileToolStripMenuItem
+            // addFileToolStripMenuItem
             // 
-            this.encryptFileToolStripMenuItem.Name = "encryptFileToolStripMenuItem";
-            this.encryptFileToolStripMenuItem.Size = new System.Drawing.Size(117, 22);
-            this.encryptFileToolStripMenuItem.Text = "Add";
+            this.addFileToolStripMenuItem.Name = "addFileToolStripMenuItem";
+            this.addFileToolStripMenuItem.Size = new System.Drawing.Size(117, 22);
+            this.addFileToolStripMenuItem.Text = "Add";
             // 
-            // decryptFileToolStripMenuItem
+            // removeFileToolStripMenuItem
             // 
-            this.decryptFileToolStripMenuItem.Name = "decryptFileToolStripMenuItem";
-            this.decryptFileToolStripMenuItem.Size = new System.Drawing.Size(117, 22);
-            this.decryptFileToolStripMenuItem.Text = "Remove";
+            this.removeFileToolStripMenuItem.Name = "removeFileToolStripMenuItem";
+            this.removeFileToolStripMenuItem.Size = new System.Drawing.Size(117, 22);
+            this.removeFileToolStripMenuItem.Text = "Remove";
             // 
             // FileExplorer
             // 
@@ -167,10 +167,10 @@ namespace HedgehogDataEncryption.UserControls
         private System.Windows.Forms.TreeView tvwFolderTree;
         private System.Windows.Forms.ListView lvwFiles;
         private System.Windows.Forms.ImageList ilsNodeIcons;
-        public System.Windows.Forms.ToolStripMenuItem encryptFileToolStripMenuItem;
-        public System.Windows.Forms.ToolStripMenuItem decryptFileToolStripMenuItem;
-        public System.Windows.Forms.ToolStripMenuItem encryptFolderContentsToolStripMenuItem;
-        public System.Windows.Forms.ToolStripMenuItem decryptFolderToolStripMenuItem;
+        public System.Windows.Forms.ToolStripMenuItem addFileToolStripMenuItem;
+        public System.Windows.Forms.ToolStripMenuItem removeFileToolStripMenuItem;
+        public System.Windows.Forms.ToolStripMenuItem addFolderToolStripMenuItem;
+        public System.Windows.Forms.ToolStripMenuItem removeFolderToolStripMenuItem;
         public System.Windows.Forms.ContextMenuStrip cmsFileOptions;
         public System.Windows.Forms.ContextMenuStrip cmsFolderOptions;
     }

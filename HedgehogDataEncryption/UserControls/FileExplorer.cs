@@ -107,14 +107,14 @@ namespace HedgehogDataEncryption.UserControls
 
             if (!is_Add)
             {
-                encryptFolderContentsToolStripMenuItem.Enabled = true;
-                decryptFolderToolStripMenuItem.Enabled = false;
+                addFolderToolStripMenuItem.Enabled = true;
+                removeFolderToolStripMenuItem.Enabled = false;
                 return;
             }
             else
             {
-                decryptFolderToolStripMenuItem.Enabled = true;
-                encryptFolderContentsToolStripMenuItem.Enabled = false;
+                removeFolderToolStripMenuItem.Enabled = true;
+                addFolderToolStripMenuItem.Enabled = false;
                 return;
             }
         }
@@ -145,14 +145,14 @@ namespace HedgehogDataEncryption.UserControls
             }
             if (is_Add)
             {
-                encryptFileToolStripMenuItem.Enabled = false;
-                decryptFileToolStripMenuItem.Enabled = true;
+                addFileToolStripMenuItem.Enabled = false;
+                removeFileToolStripMenuItem.Enabled = true;
                 return;
             }
             else
             {
-                encryptFileToolStripMenuItem.Enabled = true;
-                decryptFileToolStripMenuItem.Enabled = false;
+                addFileToolStripMenuItem.Enabled = true;
+                removeFileToolStripMenuItem.Enabled = false;
                 return;
             }
         }
